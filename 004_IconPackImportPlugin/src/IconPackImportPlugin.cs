@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+using System.Drawing;
+using System.Windows.Forms;
+using System.ComponentModel;
+
+namespace IconPackImportPlugin
+{
+    public class Program : Notepad_X.Plugin.IPlugin
+    {
+		private Notepad_X.Main main;
+		private Button button;
+		
+		public string Name
+		{
+			get {
+					return "Icon Pack Import Plugin";
+				}
+		}
+
+		public string Author
+		{
+			get {
+					return "PluginAuthor";
+				}
+		}
+
+		public string Description
+		{
+			get {
+					return "This plugin creates an import button at the Icons Options Panel";
+				}
+		}
+
+		public string Version
+		{
+			get {
+					return "1";
+				}
+		}
+		
+        public void Initialize(Notepad_X.Main _form)
+        {
+            main = _form;
+			button = new Button();
+			main.Options_Dialog.tab_i.Controls["i_group"].Controls.Add(button);
+			button.Location = new Point(332,19);
+			button.Size = new Size(102,24);
+			button.TextAlign=ContentAlignment.MiddleRight;
+			button.Click+=new EventHandler(handler_button);
+			button.ImageAlign=ContentAlignment.TopLeft;
+			main.Options_Dialog.Load+=new EventHandler(OptionsLoad);
+		} 
+		
+		private void OptionsLoad(object sender, EventArgs e)
+        {
+			button.Text=main.app_language.strings["Add"].ToString();
+			button.Image=((Button)main.Options_Dialog.tab_tl.Controls["tl_group"].Controls["tl_add"]).Image;		
+		}
+		private void handler_button(object sender, EventArgs e)
+        {
+			bool ok=true;
+			if (!File.Exists(Application.StartupPath + "//Plugins//Ionic.Zip.CF.dll"))
+			{
+				if (MessageBox.Show("Ionic.Zip.CF.dll is missing, Notepad X will try to download it automaticly contiue or you must fix it manually",""
+				,MessageBoxButtons.YesNo) == DialogResult.Yes)
+				{
+					Notepad_X.Download Download1 = new Notepad_X.Download("http://downloads.example/files/Ionic.Zip.CF.dll"
+					,Application.StartupPath + "//Plugins//Ionic.Zip.CF.dll","autoclose");
+					Download1.ShowDialog(null);
+				}
+				else
+				{ok=false;}
+			}
+			if (ok==true)
+			{
+				extract extract1 = new extract();
+			}
+		}
+
+		public void Dispose()
+		{
+			button.Click-=new EventHandler(handler_button);
+			main.Options_Dialog.tab_i.Controls["i_group"].Controls.Remove(button);
+			main.Options_Dialog.Load-=new EventHandler(OptionsLoad);
+		}
+
+        static void Main(string[] args)
+        {}
+		
+    }
+	
+	class extract
+	{
+		public extract()
+		{
+		}
+	}
+
+}
