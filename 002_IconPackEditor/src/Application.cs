@@ -205,7 +205,7 @@ namespace IconPackEditor
         private void SaveAs(string IconPackDirectory)
         {
             string name =info_Name.Text;
-            string path = IconPackDirectory + "\\" + name;
+            string path = IconPackDirectory + "/" + name;
             XmlTextWriter W = new XmlTextWriter(path + ".xml", Encoding.UTF8);
 
             if (!Directory.Exists(path))
@@ -245,9 +245,9 @@ namespace IconPackEditor
                     fileName = Path.GetFileName(item.SubItems[2].Text);
                     // The copy is skipped when the image already sits in the target folder, as
                     // after reopening this pack, because copying a file onto itself would fail.
-                    if (item.SubItems[2].Text != path + "\\" + fileName)
+                    if (item.SubItems[2].Text != path + "/" + fileName)
                     {
-                        File.Copy(item.SubItems[2].Text, path + "\\" + fileName, true);
+                        File.Copy(item.SubItems[2].Text, path + "/" + fileName, true);
                     }
                     W.WriteStartElement("Icon");
                     W.WriteAttributeString("Key", item.Text);
@@ -300,7 +300,7 @@ namespace IconPackEditor
         {
             OpenFileDialog F = new OpenFileDialog();
             F.Filter = "Notepad X Icon Files (*.xml)|*.xml";
-            F.InitialDirectory = Main.System_ROOT + "\\Icons\\";
+            F.InitialDirectory = Main.System_ROOT + "/Icons/";
             F.Multiselect = false;
             if (F.ShowDialog() == DialogResult.OK)
             {
@@ -328,7 +328,7 @@ namespace IconPackEditor
             // The image folder is taken from the XML file name, not from its ImageFolder element.
             // For example, "C:\X\Icons\Dark.xml" gives "C:\X\Icons\Dark\".
             string iconsFolder = System.IO.Path.GetFileNameWithoutExtension(Path);
-            string iconsPath = System.IO.Path.GetDirectoryName(Path)+"\\"+iconsFolder+"\\";
+            string iconsPath = System.IO.Path.GetDirectoryName(Path)+"/"+iconsFolder+"/";
             XmlDocument doc = new XmlDocument();
             // With no resolver, external DTDs and entities are not fetched while loading.
             doc.XmlResolver = null;
@@ -368,9 +368,9 @@ namespace IconPackEditor
             //check if same pack exist
             bool flag = true;
             // Asks only when a pack with this name exists and it is not the one currently open.
-            if (File.Exists(Main.System_ROOT + "\\Icons\\" + info_Name.Text + ".xml"))
+            if (File.Exists(Main.System_ROOT + "/Icons/" + info_Name.Text + ".xml"))
             {
-                if (FileName != Main.System_ROOT + "\\Icons\\" + info_Name.Text + ".xml")
+                if (FileName != Main.System_ROOT + "/Icons/" + info_Name.Text + ".xml")
                 {
                     flag = false;
                     if (MessageBox.Show(info_Name.Text + " iconpack alread exists do you want to replace it ?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -383,7 +383,7 @@ namespace IconPackEditor
 
             if (flag)
             {
-                SaveAs(Main.System_ROOT + "\\Icons");
+                SaveAs(Main.System_ROOT + "/Icons");
             }
         }
 
@@ -399,9 +399,9 @@ namespace IconPackEditor
             {
                 //check if same pack exist
                 bool flag = true;
-                if (FileName != Main.System_ROOT + "\\Icons\\" + info_Name.Text + ".xml")
+                if (FileName != Main.System_ROOT + "/Icons/" + info_Name.Text + ".xml")
                 {
-                    if (File.Exists(Main.System_ROOT + "\\Icons\\" + info_Name.Text + ".xml"))
+                    if (File.Exists(Main.System_ROOT + "/Icons/" + info_Name.Text + ".xml"))
                     {
                         flag = false;
                         if (MessageBox.Show(info_Name.Text + " iconpack alread exists do you want to replace it ?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -416,10 +416,10 @@ namespace IconPackEditor
                    
                     // The pack is saved into the Icons folder first, because the bundle is built
                     // from those files. Folder entries are stored under the "<name>\" prefix.
-                    SaveAs(Main.System_ROOT + "\\Icons");
+                    SaveAs(Main.System_ROOT + "/Icons");
                     PackFileInfoCollection collection = new PackFileInfoCollection();
-                    collection.AddFile(Main.System_ROOT + "\\Icons\\" + info_Name.Text + ".xml");
-                    collection.AddDirectory(Main.System_ROOT + "\\Icons\\" + info_Name.Text, info_Name.Text + "\\");
+                    collection.AddFile(Main.System_ROOT + "/Icons/" + info_Name.Text + ".xml");
+                    collection.AddDirectory(Main.System_ROOT + "/Icons/" + info_Name.Text, info_Name.Text + "/");
                     Packages.Pack(collection, F.FileName);
                 }
             }
@@ -436,9 +436,9 @@ namespace IconPackEditor
 
                 // Opens the result only if the unpacked XML shares the .pack file's name. For
                 // example, "Dark.pack" needs "Icons\Dark.xml".
-                if (Packages.Unpack(F.FileName, Main.System_ROOT + "\\Icons\\") && File.Exists(Main.System_ROOT + "\\Icons\\" + name+".xml"))
+                if (Packages.Unpack(F.FileName, Main.System_ROOT + "/Icons/") && File.Exists(Main.System_ROOT + "/Icons/" + name+".xml"))
                 {
-                    OpenIcon(Main.System_ROOT + "\\Icons\\" + name + ".xml");
+                    OpenIcon(Main.System_ROOT + "/Icons/" + name + ".xml");
                 }
             }
         }

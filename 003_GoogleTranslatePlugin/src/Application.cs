@@ -33,7 +33,7 @@ namespace GoogleTranslatePlugin
             get { return "0.6.0"; }
         }
 
-        public void Initialize(Main _form)
+        public void Initialize()
         {
             bool continue_success = true;
             if (!File.Exists(Main.System_ROOT + "//Plugins//GoogleTranslateAPI.dll"))
@@ -51,7 +51,7 @@ namespace GoogleTranslatePlugin
             if (continue_success == true)
             {
                 translator = new piTranslator();
-                translator.Initialize(_form);
+                translator.Initialize(Static.MainInstance);
             }
         }
 

@@ -39,9 +39,9 @@ namespace IconPackImportPlugin
 				}
 		}
 		
-        public void Initialize(Notepad_X.Main _form)
+        public void Initialize()
         {
-            main = _form;
+            main = Notepad_X.Static.MainInstance;
 			button = new Button();
 			main.Options_Dialog.tab_i.Controls["i_group"].Controls.Add(button);
 			button.Location = new Point(332,19);
@@ -54,7 +54,7 @@ namespace IconPackImportPlugin
 		
 		private void OptionsLoad(object sender, EventArgs e)
         {
-			button.Text=main.app_language.strings["Add"].ToString();
+			button.Text=Notepad_X.Main.app_language.strings["Add"].ToString();
 			button.Image=((Button)main.Options_Dialog.tab_tl.Controls["tl_group"].Controls["tl_add"]).Image;		
 		}
 		private void handler_button(object sender, EventArgs e)

@@ -12,7 +12,7 @@ using ICSharpCode.TextEditor.Document;
 using Notepad_X.Classes;
 using Notepad_X.Classes.Event;
 using Notepad_X.Components;
-using Notepad_X.Plugin.Global;
+using Notepad_X.Plugin;
 
 namespace Notepad_X
 {
@@ -75,7 +75,7 @@ namespace Notepad_X
             for (int i = 0; i < args.Length; i++) {
                 if (args[i].StartsWith("/")) {
                     string command = args[i].Substring(1);
-                    EventHandler function = Events.AddHandler(command);
+                    EventHandler function = Classes.Event.Events.AddHandler(command);
                     if (function != null)
                         function(null, null);
                 } else {
@@ -112,7 +112,7 @@ namespace Notepad_X
         private void SelectTab_item_Click(object sender, EventArgs e)
         {
             int index = int.Parse(((ToolStripMenuItem)sender).Tag.ToString());
-            if (Panel.TabCount < index)
+            if (Panel.TabCount <= index)
                 return;
             Panel.SelectedIndex = index;
         }
@@ -122,7 +122,7 @@ namespace Notepad_X
             Text = ("Notepad X v2");
 
             // The folder must exist before FileSyntaxModeProvider is created over it.
-            System_SHEMEFOLDER = Application.StartupPath + "\\Highlighters\\";
+            System_SHEMEFOLDER = Application.StartupPath + "/Highlighters/";
             if (!Directory.Exists(System_SHEMEFOLDER))
                 Directory.CreateDirectory(System_SHEMEFOLDER);
 
@@ -142,7 +142,7 @@ namespace Notepad_X
             app_settings.set_default();
             app_settings.setFavouritesMenu(Menu_Tools_Favourites);
 
-            System_CONFIGFILE = System_ROOT + "\\Config.xml";
+            System_CONFIGFILE = System_ROOT + "/Config.xml";
             // FileMode.Open asks for read and write access by default, so a config file the user
             // cannot write throws here and the config moves to a per-user folder under
             // ApplicationData.
@@ -156,10 +156,10 @@ namespace Notepad_X
                 }
             }
             catch (Exception) {
-                string documents = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Notepad X";
+                string documents = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/Notepad X";
                 if (!Directory.Exists(documents))
                     Directory.CreateDirectory(documents);
-                System_CONFIGFILE = documents + "\\Config.xml";
+                System_CONFIGFILE = documents + "/Config.xml";
             }
 
             app_settings.load_settings();
@@ -208,10 +208,10 @@ namespace Notepad_X
 
         public void UpdateControls(bool UpdateIcons)
         {
-            Static.UpdateFormControls(this, UpdateIcons);
+            Components.Static.UpdateFormControls(this, UpdateIcons);
 
-            Static.UpdateContextMenuStrip(Menu_Context, UpdateIcons);
-            Static.UpdateContextMenuStrip(Menu_Content, UpdateIcons);
+            Components.Static.UpdateContextMenuStrip(Menu_Context, UpdateIcons);
+            Components.Static.UpdateContextMenuStrip(Menu_Content, UpdateIcons);
 
             if (UpdateIcons) {
                 foreach (TabPage tab in Panel.TabPages) {
@@ -293,8 +293,8 @@ namespace Notepad_X
             if (app_settings.language.ToLower() == "en" || app_settings.language.ToLower() == null || app_settings.language.ToLower() == "english") {
                 app_settings.language = "english";
             } else {
-                if (File.Exists(System_ROOT + "\\translations\\" + app_settings.language) && !LiteVersion)
-                    app_language.ReadLanguageFile(System_ROOT + "\\translations\\" + app_settings.language);
+                if (File.Exists(System_ROOT + "/translations/" + app_settings.language) && !LiteVersion)
+                    app_language.ReadLanguageFile(System_ROOT + "/translations/" + app_settings.language);
                 else if (File.Exists(app_settings.language) && !LiteVersion)
                     app_language.ReadLanguageFile(app_settings.language);
                 else

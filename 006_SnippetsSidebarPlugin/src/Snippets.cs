@@ -29,7 +29,7 @@ namespace SnippetsSidebarPlugin
 		/// <summary>
 		/// path to snippets.xml
 		/// </summary>
-		private string SnippetsPath = Main.System_ROOT + "\\Plugins\\Snippets.xml";
+		private string SnippetsPath = Main.System_ROOT + "/Plugins/Snippets.xml";
 		
 		
 		// constructor
@@ -66,7 +66,7 @@ namespace SnippetsSidebarPlugin
 		public void AddSelectedItemToForm()
 		{
 		    // -1 means no document tab is selected.
-		    int selected_tab = main.selectedID;
+		    int selected_tab = main.get_selectedID();
             if (selected_tab != -1 && SnippetList.SelectedItems.Count > 0)
             {
                 string Data = SnippetList.SelectedItems[0].SubItems[1].Text;

@@ -42,7 +42,7 @@ namespace GoogleTranslatePlugin.Translate
                 handler_Options_menuItem(null, null);
                 return;
             }
-            int selected = main.selectedID;
+            int selected = main.get_selectedID();
             string text = selected != -1 ? ((Document)main.Documents[selected]).text_box.ActiveTextAreaControl.SelectionManager.SelectedText : null;
             if (selected != -1 && text != null)
             {

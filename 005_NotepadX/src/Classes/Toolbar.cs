@@ -75,16 +75,16 @@ namespace Notepad_X.Classes
                     // Image paths resolve against the toolbar file's folder, so file must be set
                     // first; Create sets it.
                     string path = new FileInfo(file).Directory.ToString();
-                    if (!path.EndsWith("\\"))
+                    if (!path.EndsWith("/"))
                     {
-                        path += "\\";
+                        path += "/";
                     }
                     // Any "{folder}" marker means the ImageFolder element; for "{folder}a.png" the
                     // path becomes the toolbar folder + ImageFolder + "\a.png". Only the lowercase
                     // marker is removed, and without an ImageFolder element that part is empty.
                     if (code.ToLower().Contains("{folder}"))
                     {
-                        item.Image = System.Drawing.Image.FromFile(path + ImageFolder + "\\" + code.Replace("{folder}",""));
+                        item.Image = System.Drawing.Image.FromFile(path + ImageFolder + "/" + code.Replace("{folder}",""));
                     }
                     else
                     {
