@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Concurrent;
+using System.Threading;
+using System.Windows.Forms;
+using Notepad_X;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace NotepadX.Tests
+{
+    /// <summary>
+    /// Runs every test body on one STA thread, where Mono's WinForms keeps its message queue,
+    /// and starts the editor the way Program does.
+    /// </summary>
+    public static class UI
+    {
+        static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
+
+        [System.Runtime.InteropServices.DllImport("__Internal")]
+        static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+        static UI()
+        {
+            // Application.StartupPath is the folder of the process's first argument; under the
+            // test host that is the host's, so it is pointed at NotepadX.exe beside the tests.
+            mono_runtime_set_main_args(1, new string[] { AppDomain.CurrentDomain.BaseDirectory + "/NotepadX.exe" });
+            Thread thread = new Thread(() => { foreach (Action a in queue.GetConsumingEnumerable()) a(); });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        public static void Run(Action body)
+        {
+            Exception error = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            queue.Add(() => { try { body(); } catch (Exception e) { error = e; } done.Set(); });
+            done.WaitOne();
+            if (error != null)
+                throw new Exception(error.Message, error);
+        }
+
+        public static string Root { get { return Application.StartupPath; } }
+
+        /// <summary>
+        /// Starts the editor as Program does, after removing the Config.xml an earlier test left.
+        /// </summary>
+        public static Main Start(params string[] args)
+        {
+            if (System.IO.File.Exists(Root + "/Config.xml"))
+                System.IO.File.Delete(Root + "/Config.xml");
+            return Launch(args);
+        }
+
+        /// <summary>
+        /// Starts the editor keeping Config.xml, as a second start of the program would.
+        /// </summary>
+        public static Main Launch(params string[] args)
+        {
+            Main main = new Main();
+            main.Args = args;
+            main.Show();
+            Application.DoEvents();
+            return main;
+        }
+
+        /// <summary>
+        /// Exits the editor, answering No to every question it asks on the way (keep nothing
+        /// unsaved), so that its settings are saved and its plug-ins disposed.
+        /// </summary>
+        public static void Close(Main main)
+        {
+            System.Windows.Forms.Timer timer = Answer(DialogResult.No, null, true);
+            main.Close();
+            timer.Stop();
+            main.Dispose();
+        }
+
+        /// <summary>
+        /// Answers the next modal window (a MessageBox or dialog) with the given result once it
+        /// shows, after handing it to inspect; with always, every one until the timer is stopped.
+        /// </summary>
+        public static System.Windows.Forms.Timer Answer(DialogResult result, Action<Form> inspect = null, bool always = false)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
+            {
+                Form modal = null;
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal) modal = f;
+                if (modal == null)
+                    return;
+                if (!always)
+                    timer.Stop();
+                if (inspect != null) inspect(modal);
+                modal.DialogResult = result;
+            };
+            timer.Start();
+            return timer;
+        }
+    }
+}
