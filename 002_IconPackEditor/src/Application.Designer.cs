@@ -32,7 +32,6 @@ namespace IconPackEditor
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Application));
             this.List = new System.Windows.Forms.ListView();
             this.cl1 = new System.Windows.Forms.ColumnHeader();
             this.cl2 = new System.Windows.Forms.ColumnHeader();
@@ -127,7 +126,7 @@ namespace IconPackEditor
             // 
             // imageCollection
             // 
-            this.imageCollection.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageCollection.ImageStream")));
+            this.imageCollection.Images.Add(new System.Drawing.Bitmap(16, 16));
             this.imageCollection.TransparentColor = System.Drawing.Color.Transparent;
             this.imageCollection.Images.SetKeyName(0, "arrow_left.png");
             // 

@@ -96,6 +96,7 @@ namespace IconPackEditor
             else
             {
                 btnClearImage.Image = null;
+                clearImageToolStrip.Image = null;
             }
 
             if (imageCollection.Images.ContainsKey("add"))
@@ -106,6 +107,7 @@ namespace IconPackEditor
             else
             {
                 btnSetImage.Image = null;
+                setImageToolStrip.Image = null;
             }
         }
 
@@ -187,6 +189,7 @@ namespace IconPackEditor
             }
             List.Update();
             List.Focus();
+            UpdateControlImages();
         }
 
         private void List_DoubleClick(object sender, EventArgs e)
@@ -206,12 +209,13 @@ namespace IconPackEditor
         {
             string name =info_Name.Text;
             string path = IconPackDirectory + "/" + name;
-            XmlTextWriter W = new XmlTextWriter(path + ".xml", Encoding.UTF8);
-
+            // Creating the image folder first also creates the Icons folder the XML goes into.
             if (!Directory.Exists(path))
             {
                 Directory.CreateDirectory(path);
             }
+            XmlTextWriter W = new XmlTextWriter(path + ".xml", Encoding.UTF8);
+
             W.Formatting = Formatting.Indented;
             W.WriteStartElement("NotepadX");
             W.WriteStartElement("Information");
@@ -415,7 +419,7 @@ namespace IconPackEditor
                 {
                    
                     // The pack is saved into the Icons folder first, because the bundle is built
-                    // from those files. Folder entries are stored under the "<name>\" prefix.
+                    // from those files. Folder entries are stored under the "<name>/" prefix.
                     SaveAs(Main.System_ROOT + "/Icons");
                     PackFileInfoCollection collection = new PackFileInfoCollection();
                     collection.AddFile(Main.System_ROOT + "/Icons/" + info_Name.Text + ".xml");

@@ -3,6 +3,7 @@ using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
+using Ionic.Zip;
 
 namespace IconPackImportPlugin
 {
@@ -60,13 +61,13 @@ namespace IconPackImportPlugin
 		private void handler_button(object sender, EventArgs e)
         {
 			bool ok=true;
-			if (!File.Exists(Application.StartupPath + "//Plugins//Ionic.Zip.CF.dll"))
+			if (!File.Exists(Application.StartupPath + "//Plugins//DotNetZip.dll"))
 			{
-				if (MessageBox.Show("Ionic.Zip.CF.dll is missing, Notepad X will try to download it automaticly contiue or you must fix it manually",""
+				if (MessageBox.Show("DotNetZip.dll is missing, Notepad X will try to download it automaticly contiue or you must fix it manually",""
 				,MessageBoxButtons.YesNo) == DialogResult.Yes)
 				{
-					Notepad_X.Download Download1 = new Notepad_X.Download("http://downloads.example/files/Ionic.Zip.CF.dll"
-					,Application.StartupPath + "//Plugins//Ionic.Zip.CF.dll","autoclose");
+					Notepad_X.Download Download1 = new Notepad_X.Download("http://downloads.example/files/DotNetZip.dll"
+					,Application.StartupPath + "//Plugins//DotNetZip.dll","autoclose");
 					Download1.ShowDialog(null);
 				}
 				else
@@ -90,10 +91,26 @@ namespace IconPackImportPlugin
 		
     }
 	
+	// DotNetZip is used only in this class, so handler_button runs before DotNetZip.dll is
+	// needed and can download it first.
 	class extract
 	{
 		public extract()
 		{
+			OpenFileDialog F = new OpenFileDialog();
+			F.Filter = "PackFiles (*.pack)|*.pack";
+			if (F.ShowDialog() == DialogResult.OK)
+			{
+				try
+				{
+					using (ZipFile zip = ZipFile.Read(F.FileName))
+						zip.ExtractAll(Notepad_X.Main.System_ROOT + "/Icons/", ExtractExistingFileAction.OverwriteSilently);
+				}
+				catch (Exception e)
+				{
+					MessageBox.Show(e.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
+			}
 		}
 	}
 
