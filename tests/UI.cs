@@ -100,5 +100,34 @@ namespace NotepadX.Tests
             timer.Start();
             return timer;
         }
+
+        /// <summary>
+        /// Answers the next file dialog (Mono draws its own) by typing text into its file name
+        /// box and pressing its Open or Save button; several files go in quotes: "a" "b".
+        /// </summary>
+        public static void Pick(string text)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
+            {
+                Form modal = null;
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal) modal = f;
+                if (modal == null)
+                    return;
+                timer.Stop();
+                Button ok = null;
+                foreach (Control c in modal.Controls)
+                {
+                    if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+                        c.Text = text;
+                    if (c is Button && (c.Text == "Open" || c.Text == "Save"))
+                        ok = (Button)c;
+                }
+                ok.PerformClick();
+            };
+            timer.Start();
+        }
     }
 }
