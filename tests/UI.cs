@@ -129,5 +129,13 @@ namespace NotepadX.Tests
             };
             timer.Start();
         }
+
+        /// <summary>
+        /// The message of a MessageBox window, which Mono paints without a Label.
+        /// </summary>
+        public static string MessageText(Form box)
+        {
+            return (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
+        }
     }
 }
