@@ -110,7 +110,8 @@ namespace NotepadX.Tests
                 Assert.Equal("testpack", Main.app_settings.icons);
                 UI.Close(main);
             });
-            Directory.Delete(UI.Root + "/Icons", true);
+            File.Delete(UI.Root + "/Icons/testpack.xml");
+            Directory.Delete(UI.Root + "/Icons/testpack", true);
         }
 
         static string ToolbarFile(string name)
