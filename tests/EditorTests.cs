@@ -72,13 +72,15 @@ namespace NotepadX.Tests
                 Click(main, "Menu_Tabs_Close");
                 Assert.Equal("notes", asked);
                 Assert.Equal(3, main.Panel.TabCount);
+                // The slot of a closed document is reused without touching the open tabs.
+                main.Panel.SelectedIndex = 1;
+                Click(main, "Menu_File_Close");
+                Click(main, "Menu_File_New");
+                Assert.Equal(new[] { "Document 1", "notes", "Document 2" }, new[] { main.Panel.TabPages[0].Text, main.Panel.TabPages[1].Text, main.Panel.TabPages[2].Text });
+                main.Panel.SelectedIndex = 1;
                 UI.Answer(DialogResult.No);
                 Click(main, "Menu_File_Close");
                 Assert.Equal(2, main.Panel.TabCount);
-
-                // The slot of a closed document is reused without touching the open tabs.
-                Click(main, "Menu_File_New");
-                Assert.Equal(new[] { "Document 1", "Document 2", "Document 3" }, new[] { main.Panel.TabPages[0].Text, main.Panel.TabPages[1].Text, main.Panel.TabPages[2].Text });
 
                 main.Panel.SelectedIndex = 1;
                 main.handler_closeOthers(null, null);
@@ -170,7 +172,7 @@ namespace NotepadX.Tests
                 Assert.Equal("new.txt - Notepad X v2", main.Text);
                 Assert.Equal("documentok", main.Panel.SelectedTab.ImageKey);
 
-                UI.Pick(locked);
+                UI.Pick(locked, true);
                 Click(main, "Menu_File_SaveAs");
                 Assert.Equal("saved text", File.ReadAllText(locked));
                 Assert.Equal(FileAttributes.ReadOnly, File.GetAttributes(locked));

@@ -103,9 +103,10 @@ namespace NotepadX.Tests
 
         /// <summary>
         /// Answers the next file dialog (Mono draws its own) by typing text into its file name
-        /// box and pressing its Open or Save button; several files go in quotes: "a" "b".
+        /// box and pressing its Open or Save button; several files go in quotes: "a" "b". With
+        /// replace, the question whether to replace an existing file is answered Yes.
         /// </summary>
-        public static void Pick(string text)
+        public static void Pick(string text, bool replace = false)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 50;
@@ -125,6 +126,8 @@ namespace NotepadX.Tests
                     if (c is Button && (c.Text == "Open" || c.Text == "Save"))
                         ok = (Button)c;
                 }
+                if (replace)
+                    Answer(DialogResult.Yes);
                 ok.PerformClick();
             };
             timer.Start();

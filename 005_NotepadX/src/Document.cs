@@ -84,8 +84,15 @@ namespace Notepad_X
                 watcher.Dispose();
                 watcher = null;
             }
-            if (tab_page.Parent is TabControl)
-                ((TabControl)tab_page.Parent).TabPages.Remove(tab_page);
+            TabControl tabs = tab_page.Parent as TabControl;
+            if (tabs != null)
+            {
+                // Mono reads the old selected index while it moves the focus off a removed last
+                // page, so the selection steps back first.
+                if (tabs.SelectedTab == tab_page && tabs.SelectedIndex > 0 && tabs.SelectedIndex == tabs.TabCount - 1)
+                    tabs.SelectedIndex--;
+                tabs.TabPages.Remove(tab_page);
+            }
             tab_page.Dispose();
         }
     }
