@@ -144,11 +144,15 @@ namespace NotepadX.Tests
                 Assert.Equal("documentchanged", main.Panel.SelectedTab.ImageKey);
 
                 main.Panel.SelectedIndex = 0;
-                UI.Answer(DialogResult.Yes);
+                // One write can raise the watcher more than once, so each question is answered.
+                Timer yes = UI.Answer(DialogResult.Yes, null, true);
                 File.WriteAllText(a, "changed outside");
                 DateTime end = DateTime.Now.AddSeconds(10);
                 while (Editor(main).Text != "changed outside" && DateTime.Now < end)
                     Application.DoEvents();
+                for (DateTime settle = DateTime.Now.AddSeconds(1); DateTime.Now < settle; )
+                    Application.DoEvents();
+                yes.Stop();
                 Assert.Equal("changed outside", Editor(main).Text);
                 UI.Close(main);
             });
