@@ -209,14 +209,13 @@ namespace Notepad_X
             // removals take effect only here.
             Main.app_settings.favourites.Clear();
 
-            foreach (ToolStripItem item in main.system_menuItem_Get("Menu_Tools_Favourites").DropDownItems)
+            // Every favourite item goes; walking backwards keeps the indexes still to visit valid.
+            ToolStripItemCollection items = main.system_menuItem_Get("Menu_Tools_Favourites").DropDownItems;
+            for (int i = items.Count - 1; i >= 0; i--)
             {
-                if (item.GetType() == typeof(RecentMenuItemX))
+                if (items[i].GetType() == typeof(RecentMenuItemX))
                 {
-                    main.system_menuItem_Get("Menu_Tools_Favourites").DropDownItems.Remove(item);
-                    // The loop stops right after a removal, because the collection being
-                    // enumerated has just changed.
-                    break;
+                    items.RemoveAt(i);
                 }
             }
 

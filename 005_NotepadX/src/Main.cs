@@ -61,9 +61,10 @@ namespace Notepad_X
         public delegate void DocumentEventHandler(DocumentEvent e);
 
         /// <summary>
-        /// Brings the window forward even with no arguments. An argument starting with "/" names a
-        /// command whose handler comes from Events.AddHandler; unknown commands are skipped. Other
-        /// arguments are opened when the file exists and ignored otherwise.
+        /// Brings the window forward even with no arguments. An argument starting with "/" that is
+        /// no existing file (Linux paths start with "/" too) names a command whose handler comes
+        /// from Events.AddHandler; unknown commands are skipped. Other arguments are opened when
+        /// the file exists and ignored otherwise.
         /// </summary>
         public void ProcessParameters(object sender, string[] args)
         {
@@ -73,7 +74,7 @@ namespace Notepad_X
                 return;
 
             for (int i = 0; i < args.Length; i++) {
-                if (args[i].StartsWith("/")) {
+                if (args[i].StartsWith("/") && !File.Exists(args[i])) {
                     string command = args[i].Substring(1);
                     EventHandler function = Classes.Event.Events.AddHandler(command);
                     if (function != null)
