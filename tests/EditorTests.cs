@@ -182,7 +182,7 @@ namespace NotepadX.Tests
                 Assert.Equal(FileAttributes.ReadOnly, File.GetAttributes(locked));
 
                 Editor(main).Document.Insert(0, "more ");
-                UI.Answer(DialogResult.Yes);
+                UI.Answer(DialogResult.Yes, f => UI.Answer(DialogResult.OK));
                 main.Close();
                 Assert.Equal("more saved text", File.ReadAllText(locked));
                 UI.Close(main);
