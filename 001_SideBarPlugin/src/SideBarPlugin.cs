@@ -106,9 +106,11 @@ namespace SideBarPlugin
                 #region Initialize sidebar plugins
                 foreach (Notepad_X.Plugin.AvailablePlugin p in Notepad_X.Plugin.Global.Plugins.AvailablePlugins)
                 {
-                    // Companion add-ons are picked by this text in their description, and Dispose
-                    // uses the same test, so each one is stopped only if it was started here.
-                    if (p.Instance.Description.Contains("Notepad X Sidebar Plugin"))
+                    // Companion add-ons are picked by this text in their description, leaving out
+                    // those deactivated in Options; Dispose disposes every companion, which does
+                    // nothing to the Snippets one when it was never started.
+                    if (p.Instance.Description.Contains("Notepad X Sidebar Plugin")
+                        && !Notepad_X.Main.app_settings.disabled_plugins.Contains(p.Instance.Name))
                     {
                         // Runs after the panel and drop-down exist, so companions can call
                         // AddSidebarPlugin while they initialize.

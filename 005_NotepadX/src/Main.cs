@@ -202,6 +202,8 @@ namespace Notepad_X
             handler_Ifilewatcher_changed = new LoadFileDelegate(system_filewatcher_reload);
             // Sets the title and menu state for the starting tabs.
             handler_PanelTabChanged(null, null);
+            // Last, since the plug-ins use Options_Dialog and the menus.
+            Plugin.Global.Plugins.FindPlugins(System_ROOT + "/Plugins");
         }
 
         private void Main_DocumentEvent(DocumentEvent e) {}

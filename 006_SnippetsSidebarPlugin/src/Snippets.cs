@@ -36,6 +36,9 @@ namespace SnippetsSidebarPlugin
 		public Snippets()
 		{
 			InitializeComponent();
+			// Loads now rather than only when the panel is first shown, so that the list saved on
+			// exit holds the file's snippets even when the panel was never shown.
+			Snippets_Load(this, EventArgs.Empty);
 		}
 		
 		// adds a new item to the listView
