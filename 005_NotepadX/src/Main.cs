@@ -61,10 +61,10 @@ namespace Notepad_X
         public delegate void DocumentEventHandler(DocumentEvent e);
 
         /// <summary>
-        /// Brings the window forward even with no arguments. An argument starting with "/" that is
-        /// no existing file (Linux paths start with "/" too) names a command whose handler comes
-        /// from Events.AddHandler; unknown commands are skipped. Other arguments are opened when
-        /// the file exists and ignored otherwise.
+        /// Brings the window forward even with no arguments. An argument starting with "/" that is no
+        /// existing file (Unix paths start with "/" too) names a command whose handler comes from
+        /// Events.AddHandler; unknown commands are skipped. Other arguments are opened when the file
+        /// exists and ignored otherwise.
         /// </summary>
         public void ProcessParameters(object sender, string[] args)
         {
@@ -203,6 +203,8 @@ namespace Notepad_X
             handler_Ifilewatcher_changed = new LoadFileDelegate(system_filewatcher_reload);
             // Sets the title and menu state for the starting tabs.
             handler_PanelTabChanged(null, null);
+            // Last, since the plug-ins use Options_Dialog and the menus.
+            Plugin.Global.Plugins.FindPlugins(System_ROOT + "/Plugins");
         }
 
         private void Main_DocumentEvent(DocumentEvent e) {}
