@@ -918,8 +918,7 @@ namespace Notepad_X
                 if ((Keys)row.SubItems[1].Tag == Keys.None)
                     key.ClearKey();
                 else
-                    key.ChangeKey((Keys)row.SubItems[1].Tag);
-                key.keyString = row.SubItems[1].Text;
+                    key.ChangeKey((Keys)row.SubItems[1].Tag, row.SubItems[1].Text);
             }
 
             foreach (ListViewItem row in p_list.Items)
