@@ -749,7 +749,7 @@ namespace Notepad_X
         }
 
         /// <summary>
-        /// A filter string "Text files|*.txt|All|*.*" gives one row a description/extensions pair.
+        /// A filter string "Text files|*.txt|All|*.*" gives one row for each description/extensions pair.
         /// </summary>
         private static void filter_fill(ListView list, string filter)
         {
