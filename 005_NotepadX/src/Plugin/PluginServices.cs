@@ -13,11 +13,6 @@ namespace Notepad_X.Plugin
         public AvailablePlugins colAvailablePlugins = new AvailablePlugins();
         public AvailablePlugins AvailablePlugins { get { return colAvailablePlugins; } }
         /// <summary>
-        /// The plug-ins this host called Initialize on, which ClosePlugins disposes.
-        /// </summary>
-        private ArrayList initialized = new ArrayList();
-
-        /// <summary>
         /// Lists every public, non-abstract IPlugin class in the folder's DLLs, then initializes
         /// each one not deactivated in Options.
         /// </summary>
@@ -44,29 +39,36 @@ namespace Notepad_X.Plugin
                     // BadImageFormatException...) is passed over like one holding no plug-in.
                 }
             }
-            // The Sidebar plug-in initializes and disposes its companions itself, so while it is
-            // loaded the host leaves them to it: each plug-in is initialized once and disposed once
-            // (a deactivated Sidebar leaves them unstarted).
-            bool sidebar = colAvailablePlugins.Exist("Sidebar Plugin");
             foreach (AvailablePlugin plugin in colAvailablePlugins)
             {
-                if (Main.app_settings.disabled_plugins.Contains(plugin.Instance.Name)
-                    || (sidebar && plugin.Instance.Description.Contains("Notepad X Sidebar Plugin")))
-                    continue;
-                plugin.Instance.Initialize();
-                initialized.Add(plugin.Instance);
+                if (HostStarts(plugin))
+                    plugin.Instance.Initialize();
             }
         }
 
         /// <summary>
-        /// Disposes the plug-ins FindPlugins initialized, then empties the list, so that a later
-        /// FindPlugins starts afresh.
+        /// The Sidebar plug-in initializes and disposes its companions itself, so while it is
+        /// loaded the host leaves them to it: each plug-in is initialized once and disposed once (a
+        /// deactivated Sidebar leaves them unstarted). Options keeps disabled_plugins up to date
+        /// when it activates or deactivates one.
+        /// </summary>
+        private bool HostStarts(AvailablePlugin plugin)
+        {
+            return !Main.app_settings.disabled_plugins.Contains(plugin.Instance.Name)
+                && !(colAvailablePlugins.Exist("Sidebar Plugin") && plugin.Instance.Description.Contains("Notepad X Sidebar Plugin"));
+        }
+
+        /// <summary>
+        /// Disposes the plug-ins running now, then empties the list, so that a later FindPlugins
+        /// starts afresh.
         /// </summary>
         public void ClosePlugins()
         {
-            foreach (IPlugin plugin in initialized)
-                plugin.Dispose();
-            initialized.Clear();
+            foreach (AvailablePlugin plugin in colAvailablePlugins)
+            {
+                if (HostStarts(plugin))
+                    plugin.Instance.Dispose();
+            }
             colAvailablePlugins.Clear();
         }
     }
