@@ -79,7 +79,8 @@ namespace NotepadX.Tests
 
         /// <summary>
         /// Answers the next modal window (a MessageBox or dialog) with the given result once it
-        /// shows, after handing it to inspect; with always, every one until the timer is stopped.
+        /// shows, after handing it to inspect (None leaves the answer to inspect); with always,
+        /// every one until the timer is stopped.
         /// </summary>
         public static System.Windows.Forms.Timer Answer(DialogResult result, Action<Form> inspect = null, bool always = false)
         {
@@ -95,7 +96,8 @@ namespace NotepadX.Tests
                 if (!always)
                     timer.Stop();
                 if (inspect != null) inspect(modal);
-                modal.DialogResult = result;
+                if (result != DialogResult.None)
+                    modal.DialogResult = result;
             };
             timer.Start();
             return timer;
@@ -108,16 +110,8 @@ namespace NotepadX.Tests
         /// </summary>
         public static void Pick(string text, bool replace = false)
         {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 50;
-            timer.Tick += (s, e) =>
+            Answer(DialogResult.None, modal =>
             {
-                Form modal = null;
-                foreach (Form f in Application.OpenForms)
-                    if (f.Modal) modal = f;
-                if (modal == null)
-                    return;
-                timer.Stop();
                 Button ok = null;
                 foreach (Control c in modal.Controls)
                 {
@@ -129,8 +123,7 @@ namespace NotepadX.Tests
                 if (replace)
                     Answer(DialogResult.Yes);
                 ok.PerformClick();
-            };
-            timer.Start();
+            });
         }
 
         /// <summary>
