@@ -79,7 +79,8 @@ namespace NotepadX.Tests
 
         /// <summary>
         /// Answers the next modal window (a MessageBox or dialog) with the given result once it
-        /// shows, after handing it to inspect; with always, every one until the timer is stopped.
+        /// shows, after handing it to inspect (None leaves the answer to inspect); with always,
+        /// every one until the timer is stopped.
         /// </summary>
         public static System.Windows.Forms.Timer Answer(DialogResult result, Action<Form> inspect = null, bool always = false)
         {
@@ -95,10 +96,42 @@ namespace NotepadX.Tests
                 if (!always)
                     timer.Stop();
                 if (inspect != null) inspect(modal);
-                modal.DialogResult = result;
+                if (result != DialogResult.None)
+                    modal.DialogResult = result;
             };
             timer.Start();
             return timer;
+        }
+
+        /// <summary>
+        /// Answers the next file dialog (Mono draws its own) by typing text into its file name
+        /// box and pressing its Open or Save button; several files go in quotes: "a" "b". With
+        /// replace, the question whether to replace an existing file is answered Yes.
+        /// </summary>
+        public static void Pick(string text, bool replace = false)
+        {
+            Answer(DialogResult.None, modal =>
+            {
+                Button ok = null;
+                foreach (Control c in modal.Controls)
+                {
+                    if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+                        c.Text = text;
+                    if (c is Button && (c.Text == "Open" || c.Text == "Save"))
+                        ok = (Button)c;
+                }
+                if (replace)
+                    Answer(DialogResult.Yes);
+                ok.PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// The message of a MessageBox window, which Mono paints without a Label.
+        /// </summary>
+        public static string MessageText(Form box)
+        {
+            return (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
         }
     }
 }
