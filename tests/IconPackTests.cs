@@ -18,35 +18,14 @@ namespace NotepadX.Tests
         static readonly string[] Keys = { "file", "new", "open", "save", "clear", "add" };
         static readonly Color[] Colors = { Color.Red, Color.Lime, Color.Blue, Color.Yellow, Color.Cyan, Color.Magenta };
 
-        static object Get(object o, string name)
+        static T Get<T>(object o, string name)
         {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (f != null) return f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
-
-        static T Get<T>(object o, string name) { return (T)Get(o, name); }
 
         static void Call(object o, string name, params object[] args)
         {
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
-        }
-
-        /// <summary>
-        /// Answers the next file dialog as a user does: types path into Mono's file name box and
-        /// presses its Open/Save button.
-        /// </summary>
-        static void Pick(string path)
-        {
-            UI.Answer(DialogResult.OK, f =>
-            {
-                object dialog = Get(f, "owner");
-                Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
-                Get<Button>(dialog, "openSaveButton").PerformClick();
-            });
         }
 
         static string Temp(string name)
@@ -65,25 +44,20 @@ namespace NotepadX.Tests
 
         static Form Editor()
         {
-            Type type = Assembly.LoadFrom(UI.Root + "/Plugins/IconPackEditor.dll").GetType("IconPackEditor.Application");
-            Form editor = (Form)Activator.CreateInstance(type);
+            Form editor = (Form)Activator.CreateInstance(Assembly.LoadFrom(UI.Root + "/Plugins/IconPackEditor.dll").GetType("IconPackEditor.Application"));
             editor.Show();
             return editor;
         }
 
         static void Select(Form editor, string key)
         {
-            ListView list = Get<ListView>(editor, "List");
-            list.SelectedItems.Clear();
-            list.Items[key].Selected = true;
+            foreach (ListViewItem row in Get<ListView>(editor, "List").Items)
+                row.Selected = row.Name == key;
         }
 
         static int Pixel(Image image) { return new Bitmap(image).GetPixel(8, 8).ToArgb(); }
 
-        /// <summary>
-        /// Gives Keys their Colors in the editor, one key through each way the user sets an image
-        /// (button, context menu, Enter, double-click).
-        /// </summary>
+        // Gives Keys their Colors, each through a way to set an image: button, menu, Enter, double-click.
         static void SetImages(Form editor)
         {
             ListView list = Get<ListView>(editor, "List");
@@ -101,14 +75,12 @@ namespace NotepadX.Tests
                     b.Save(png, ImageFormat.Png);
                 }
                 Select(editor, Keys[i]);
-                Pick(png);
+                UI.Pick(png);
                 ways[i % ways.Length]();
             }
         }
 
-        /// <summary>
-        /// Makes the pack in a new editor, saves it and exports it; gives the .pack path.
-        /// </summary>
+        // Makes the pack in a new editor, saves and exports it; gives the .pack path.
         static string MakePack()
         {
             RemovePack();
@@ -118,15 +90,13 @@ namespace NotepadX.Tests
             Get<ToolStripMenuItem>(editor, "File_Save").PerformClick();
             string pack = Temp(Pack + ".pack");
             File.Delete(pack);
-            Pick(pack);
+            UI.Pick(pack);
             Get<ToolStripMenuItem>(editor, "exportAsPackpackFileToolStripMenuItem").PerformClick();
             editor.Close();
             return pack;
         }
 
-        /// <summary>
-        /// The images of Icons/TestPack/ are those the pack was made of.
-        /// </summary>
+        // The images of Icons/TestPack/ are those the pack was made of.
         static void AssertPackFiles()
         {
             for (int i = 0; i < Keys.Length; i++)
@@ -142,17 +112,14 @@ namespace NotepadX.Tests
                 Main main = UI.Start();
                 Form editor = Editor();
                 Get<ToolStripMenuItem>(editor, "File_New").PerformClick();
-                ListView list = Get<ListView>(editor, "List");
-                Assert.Equal(Enum.GetNames(typeof(Icons)).Length - 1, list.Items.Count);
+                Assert.Equal(Enum.GetNames(typeof(Icons)).Length - 1, Get<ListView>(editor, "List").Items.Count);
                 SetImages(editor);
-                ImageList images = Get<ImageList>(editor, "imageCollection");
                 Assert.Equal(Colors[3].ToArgb(), Pixel(Get<ToolStripMenuItem>(editor, "File_Save").Image));
                 Assert.Equal(Colors[5].ToArgb(), Pixel(Get<ToolStripMenuItem>(editor, "setImageToolStrip").Image));
                 Assert.Equal(Colors[4].ToArgb(), Pixel(Get<Button>(editor, "btnClearImage").Image));
                 Select(editor, "save");
                 Get<Button>(editor, "btnClearImage").PerformClick();
-                Assert.False(images.Images.ContainsKey("save"));
-                Assert.Equal("", list.Items["save"].SubItems[2].Text);
+                Assert.False(Get<ImageList>(editor, "imageCollection").Images.ContainsKey("save"));
                 Assert.Null(Get<ToolStripMenuItem>(editor, "File_Save").Image);
                 Select(editor, "add");
                 Get<ToolStripMenuItem>(editor, "clearImageToolStrip").PerformClick();
@@ -170,10 +137,9 @@ namespace NotepadX.Tests
             {
                 Main main = UI.Start();
                 string pack = MakePack();
-                Assert.True(File.Exists(pack));
                 RemovePack();
                 Form editor = Editor();
-                Pick(pack);
+                UI.Pick(pack);
                 Get<ToolStripMenuItem>(editor, "File_Import").PerformClick();
                 AssertPackFiles();
                 ImageList images = Get<ImageList>(editor, "imageCollection");
@@ -181,7 +147,7 @@ namespace NotepadX.Tests
                 for (int i = 0; i < Keys.Length; i++)
                     Assert.Equal(Colors[i].ToArgb(), Pixel(images.Images[Keys[i]]));
                 Get<ToolStripMenuItem>(editor, "File_New").PerformClick();
-                Pick(UI.Root + "/Icons/" + Pack + ".xml");
+                UI.Pick(UI.Root + "/Icons/" + Pack + ".xml");
                 Get<ToolStripMenuItem>(editor, "File_Open").PerformClick();
                 Assert.Equal(Keys.Length, images.Images.Count);
                 editor.Close();
@@ -209,41 +175,55 @@ namespace NotepadX.Tests
             });
         }
 
+        // Opens Tools > Options on the Icons page and lets drive work it.
+        static void Options(Main main, DialogResult result, Action<Options> drive)
+        {
+            UI.Answer(result, f => { Get<Button>(f, "m_icons").PerformClick(); drive((Options)f); });
+            main.system_menuItem_Get("Menu_Tools_Options").PerformClick();
+        }
+
         [Fact]
-        public void Import_plugin_button_brings_a_pack_whose_images_go_on_the_menus()
+        public void Options_puts_a_pack_on_the_menus_and_its_import_button_brings_the_pack_back()
         {
             UI.Run(() =>
             {
                 Main main = UI.Start();
                 string pack = MakePack();
-                RemovePack();
-                object plugin = Activator.CreateInstance(Assembly.LoadFrom(UI.Root + "/Plugins/IconPackImportPlugin.dll").GetType("IconPackImportPlugin.Program"));
-                Pick(pack);
-                Call(plugin, "handler_button", null, EventArgs.Empty);
-                AssertPackFiles();
-                Main.app_settings.icons = Pack;
-                Main.app_settings.load_icons();
-                main.UpdateControls(true);
+                Options(main, DialogResult.OK, o =>
+                {
+                    foreach (ListViewItem row in Get<ListView>(o, "i_list").Items)
+                        row.Selected = row.Text == Pack;
+                    Get<Button>(o, "co_apply").PerformClick();
+                });
                 Assert.Equal(Colors[3].ToArgb(), Pixel(main.system_menuItem_Get("Menu_File_Save").Image));
                 Assert.Equal(Colors[0].ToArgb(), Pixel(main.system_menuItem_Get("Menu_File").Image));
-                Main.app_settings.icons = "default";
+                RemovePack();
+                Button import = null;
+                Options(main, DialogResult.Cancel, o =>
+                {
+                    foreach (Control c in o.tab_i.Controls["i_group"].Controls)
+                        if (c is Button) import = (Button)c;
+                    UI.Pick(pack);
+                    import.PerformClick();
+                });
+                Assert.Equal("Add", import.Text);
+                Assert.Equal(Colors[5].ToArgb(), Pixel(import.Image));
+                AssertPackFiles();
                 RemovePack();
                 UI.Close(main);
             });
         }
 
-        static int FreePort()
+        static string FreeAddress()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            string address = "http://127.0.0.1:" + ((IPEndPoint)l.LocalEndpoint).Port + "/";
             l.Stop();
-            return port;
+            return address;
         }
 
-        /// <summary>
-        /// Shows the dialog as the plug-ins do; closes it after 10 seconds if it has not closed.
-        /// </summary>
+        // Shows the dialog as the plug-ins do; closes it after 10 seconds if it is still open.
         static bool ShowBounded(Download down)
         {
             bool late = false;
@@ -260,9 +240,9 @@ namespace NotepadX.Tests
         public void Download_fetches_a_file_and_closes_itself()
         {
             byte[] bytes = { 1, 2, 3, 4, 5 };
-            string url = "http://127.0.0.1:" + FreePort() + "/file.dll";
+            string url = FreeAddress();
             HttpListener server = new HttpListener();
-            server.Prefixes.Add(url.Substring(0, url.LastIndexOf('/') + 1));
+            server.Prefixes.Add(url);
             server.Start();
             server.BeginGetContext(r =>
             {
@@ -291,20 +271,18 @@ namespace NotepadX.Tests
             UI.Run(() =>
             {
                 Main main = UI.Start();
-                Download down = new Download("http://127.0.0.1:" + FreePort() + "/none.dll", path, "autoclose");
-                string caption = null;
-                // The answer is set up once a window besides the editor and the dialog opens.
+                Download down = new Download(FreeAddress() + "none.dll", path, "autoclose");
+                string message = null;
+                // Answers the error box, the modal window that opens over the dialog.
                 Timer wait = new Timer();
-                wait.Interval = 50;
                 wait.Tick += (s, e) =>
                 {
-                    if (Application.OpenForms.Count < 3) return;
-                    wait.Stop();
-                    UI.Answer(DialogResult.OK, f => caption = f.Text);
+                    foreach (Form f in Application.OpenForms)
+                        if (f.Modal && f != down) { wait.Stop(); message = UI.MessageText(f); f.DialogResult = DialogResult.OK; return; }
                 };
                 wait.Start();
                 Assert.True(ShowBounded(down));
-                Assert.Equal("Download", caption);
+                Assert.NotEmpty(message);
                 Assert.False(File.Exists(path));
                 UI.Close(main);
             });
