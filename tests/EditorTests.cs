@@ -50,6 +50,7 @@ namespace NotepadX.Tests
             {
                 Main main = UI.Start();
                 Assert.Equal("Notepad X v2", main.Text);
+                Assert.Equal(0, main.Panel.TabCount);
                 Click(main, "Menu_File_New");
                 Click(main, "Menu_Tabs_New");
                 Click(main, "Menu_File_New");
