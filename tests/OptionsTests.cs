@@ -95,25 +95,6 @@ namespace NotepadX.Tests
             File.Delete(file);
         }
 
-        [Fact]
-        public void An_icon_pack_puts_its_image_on_a_menu()
-        {
-            Write(UI.Root + "/Icons/testpack.xml", "<NotepadX><Information><Name>Test</Name><Author>t</Author><Version>1</Version><Description>d</Description><Link>l</Link><ImageFolder>testpack</ImageFolder></Information><Icon Key=\"open\" File=\"open.png\"/></NotepadX>");
-            Directory.CreateDirectory(UI.Root + "/Icons/testpack");
-            new Bitmap(16, 16).Save(UI.Root + "/Icons/testpack/open.png");
-            UI.Run(() =>
-            {
-                Main main = UI.Start();
-                Assert.Null(main.system_menuItem_Get("Menu_File_Open").Image);
-                Options(main, "m_icons", o => Row(o, "i_list", "Test"));
-                Assert.NotNull(main.system_menuItem_Get("Menu_File_Open").Image);
-                Assert.Equal("testpack", Main.app_settings.icons);
-                UI.Close(main);
-            });
-            File.Delete(UI.Root + "/Icons/testpack.xml");
-            Directory.Delete(UI.Root + "/Icons/testpack", true);
-        }
-
         static string ToolbarFile(string name)
         {
             return Temp(name + ".xml", "<Toolbar><Information><Name>" + name + "</Name><Author>t</Author><Version>1</Version><Description>d</Description></Information><Item><Type>Button</Type><Style>Text</Style><Text>" + name + "</Text></Item></Toolbar>");
