@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using ICSharpCode.TextEditor;
 using Notepad_X;
@@ -15,16 +14,6 @@ namespace NotepadX.Tests
     /// </summary>
     public class EditorTests
     {
-        static T Field<T>(Main main, string name)
-        {
-            return (T)typeof(Main).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
-        }
-
-        static void Call(Main main, string name, params object[] args)
-        {
-            typeof(Main).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(main, args);
-        }
-
         static void Click(Main main, string item)
         {
             main.system_menuItem_Get(item).PerformClick();
@@ -33,14 +22,6 @@ namespace NotepadX.Tests
         static TextEditorControl Editor(Main main)
         {
             return main.Documents[main.get_selectedID()].text_box;
-        }
-
-        static string TempFile(string name, string text)
-        {
-            string path = Path.Combine(Path.GetTempPath(), "npx-" + Guid.NewGuid().ToString("N").Substring(0, 6), name);
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, text);
-            return path;
         }
 
         [Fact]
@@ -62,8 +43,8 @@ namespace NotepadX.Tests
                 Assert.Equal(2, main.Panel.SelectedIndex);
 
                 Click(main, "Menu_Tabs_Rename");
-                Field<ToolStripTextBox>(main, "Rename_Name").Text = "notes";
-                Call(main, "handler_Rename_OK", null, null);
+                UI.Field<ToolStripTextBox>(main, "Rename_Name").Text = "notes";
+                UI.Call(main, "handler_Rename_OK", null, null);
                 Assert.Equal("notes - Notepad X v2", main.Text);
 
                 Editor(main).Document.Insert(0, "changed");
@@ -104,11 +85,11 @@ namespace NotepadX.Tests
                 main.handler_new(null, null);
                 main.handler_new(null, null);
                 Rectangle first = main.Panel.GetTabRect(0);
-                Call(main, "handler_PanelMouseDown", main.Panel, new MouseEventArgs(MouseButtons.Right, 1, first.X + 2, first.Y + 2, 0));
-                Call(main, "Menu_Context_Opening", null, null);
+                UI.Call(main, "handler_PanelMouseDown", main.Panel, new MouseEventArgs(MouseButtons.Right, 1, first.X + 2, first.Y + 2, 0));
+                UI.Call(main, "Menu_Context_Opening", null, null);
                 ToolStripItem close = main.Menu_Context.Items["Menu_Context_Close"];
                 Assert.Equal("Document 1", main.Menu_Context.Items["Menu_Context_SelectedDocument"].Text);
-                Call(main, "Menu_Context_ItemClicked", main.Menu_Context, new ToolStripItemClickedEventArgs(close));
+                UI.Call(main, "Menu_Context_ItemClicked", main.Menu_Context, new ToolStripItemClickedEventArgs(close));
                 close.PerformClick();
                 Assert.Equal(1, main.Panel.TabCount);
                 Assert.Equal("Document 2", main.Panel.TabPages[0].Text);
@@ -125,7 +106,7 @@ namespace NotepadX.Tests
         [Fact]
         public void Open_from_the_dialog_the_command_line_and_a_drop_then_reload_a_changed_file()
         {
-            string a = TempFile("a.txt", "alpha"), b = TempFile("b.txt", "beta"), c = TempFile("c.txt", "gamma");
+            string a = UI.Temp("a.txt", "alpha"), b = UI.Temp("b.txt", "beta"), c = UI.Temp("c.txt", "gamma");
             UI.Run(() =>
             {
                 Main main = UI.Start(a);
@@ -136,9 +117,9 @@ namespace NotepadX.Tests
                 Assert.Equal("gamma", Editor(main).Text);
                 Assert.Equal("documentok", main.Panel.SelectedTab.ImageKey);
 
-                string d = TempFile("d.txt", "delta");
+                string d = UI.Temp("d.txt", "delta");
                 DataObject drop = new DataObject(DataFormats.FileDrop, new string[] { d });
-                Call(main, "handler_textboxDrag", main, new DragEventArgs(drop, 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+                UI.Call(main, "handler_textboxDrag", main, new DragEventArgs(drop, 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
                 Assert.Equal("d.txt", main.Panel.SelectedTab.Text);
 
                 Editor(main).Document.Insert(0, "x");
@@ -162,9 +143,9 @@ namespace NotepadX.Tests
         [Fact]
         public void Save_save_as_a_read_only_file_and_the_prompt_on_exit()
         {
-            string target = TempFile("new.txt", "");
+            string target = UI.Temp("new.txt", "");
             File.Delete(target);
-            string locked = TempFile("locked.txt", "old");
+            string locked = UI.Temp("locked.txt", "old");
             File.SetAttributes(locked, FileAttributes.ReadOnly);
             UI.Run(() =>
             {
@@ -230,32 +211,32 @@ namespace NotepadX.Tests
                 editor.Document.Insert(0, "a1 b2\na3");
                 editor.ActiveTextAreaControl.Caret.Position = editor.Document.OffsetToPosition(0);
                 Click(main, "Menu_Edit_Find");
-                Field<ToolStripTextBox>(main, "Find_Text").Text = "a\\d";
-                Call(main, "handler_FindEnterPressed", null, new KeyEventArgs(Keys.Enter));
+                UI.Field<ToolStripTextBox>(main, "Find_Text").Text = "a\\d";
+                UI.Call(main, "handler_FindEnterPressed", null, new KeyEventArgs(Keys.Enter));
                 Assert.Equal("a1", editor.ActiveTextAreaControl.SelectionManager.SelectedText);
-                Call(main, "handler_FindEnterPressed", null, new KeyEventArgs(Keys.Enter));
+                UI.Call(main, "handler_FindEnterPressed", null, new KeyEventArgs(Keys.Enter));
                 Assert.Equal("a3", editor.ActiveTextAreaControl.SelectionManager.SelectedText);
-                Assert.Equal("Line : 2 Col : 1 Char : 6", Field<ToolStripStatusLabel>(main, "StatusBar_Line").Text);
+                Assert.Equal("Line : 2 Col : 1 Char : 6", UI.Field<ToolStripStatusLabel>(main, "StatusBar_Line").Text);
 
-                Field<ToolStripTextBox>(main, "Find_Text").Text = "zz";
+                UI.Field<ToolStripTextBox>(main, "Find_Text").Text = "zz";
                 string said = null;
                 UI.Answer(DialogResult.OK, f => said = UI.MessageText(f));
-                Call(main, "handler_FindEnterPressed", null, new KeyEventArgs(Keys.Enter));
+                UI.Call(main, "handler_FindEnterPressed", null, new KeyEventArgs(Keys.Enter));
                 Assert.Equal("Not Found", said);
 
                 Click(main, "Menu_Edit_Replace");
-                Field<ToolStripTextBox>(main, "Find_Text").Text = "b(\\d)";
-                Field<ToolStripTextBox>(main, "Find_Replace").Text = "X$1";
-                Call(main, "handler_FindEnterPressed", null, new KeyEventArgs(Keys.Enter));
+                UI.Field<ToolStripTextBox>(main, "Find_Text").Text = "b(\\d)";
+                UI.Field<ToolStripTextBox>(main, "Find_Replace").Text = "X$1";
+                UI.Call(main, "handler_FindEnterPressed", null, new KeyEventArgs(Keys.Enter));
                 Assert.Equal("a1 X2\na3", editor.Text);
 
                 Click(main, "Menu_Edit_GoTo");
-                ToolStripTextBox line = Field<ToolStripTextBox>(main, "GoTo_Value");
+                ToolStripTextBox line = UI.Field<ToolStripTextBox>(main, "GoTo_Value");
                 line.Text = "two";
-                Call(main, "GoTo_Go_Click", null, null);
+                UI.Call(main, "GoTo_Go_Click", null, null);
                 Assert.Equal(Color.Red, line.ForeColor);
                 line.Text = "2";
-                Call(main, "GoTo_Go_Click", null, null);
+                UI.Call(main, "GoTo_Go_Click", null, null);
                 Assert.Equal(1, editor.ActiveTextAreaControl.Caret.Line);
                 UI.Close(main);
             });
@@ -267,7 +248,7 @@ namespace NotepadX.Tests
             Directory.CreateDirectory(UI.Root + "/Highlighters");
             string xshd = UI.Root + "/Highlighters/TestLang.xshd";
             File.WriteAllText(xshd, "<SyntaxDefinition name=\"TestLang\" extensions=\".tst;.tst2\"></SyntaxDefinition>");
-            string file = TempFile("code.tst2", "x");
+            string file = UI.Temp("code.tst2", "x");
             try
             {
                 UI.Run(() =>

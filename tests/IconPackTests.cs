@@ -18,16 +18,6 @@ namespace NotepadX.Tests
         static readonly string[] Keys = { "file", "new", "open", "save", "clear", "add" };
         static readonly Color[] Colors = { Color.Red, Color.Lime, Color.Blue, Color.Yellow, Color.Cyan, Color.Magenta };
 
-        static T Get<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        static void Call(object o, string name, params object[] args)
-        {
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
-        }
-
         static string Temp(string name)
         {
             string dir = Path.GetTempPath() + "/iconpacktests/";
@@ -51,7 +41,7 @@ namespace NotepadX.Tests
 
         static void Select(Form editor, string key)
         {
-            foreach (ListViewItem row in Get<ListView>(editor, "List").Items)
+            foreach (ListViewItem row in UI.Field<ListView>(editor, "List").Items)
                 row.Selected = row.Name == key;
         }
 
@@ -60,12 +50,12 @@ namespace NotepadX.Tests
         // Gives Keys their Colors, each through a way to set an image: button, menu, Enter, double-click.
         static void SetImages(Form editor)
         {
-            ListView list = Get<ListView>(editor, "List");
+            ListView list = UI.Field<ListView>(editor, "List");
             Action[] ways = {
-                () => Get<Button>(editor, "btnSetImage").PerformClick(),
-                () => Get<ToolStripMenuItem>(editor, "setImageToolStrip").PerformClick(),
-                () => Call(editor, "List_KeyPress", list, new KeyPressEventArgs('\r')),
-                () => Call(editor, "List_DoubleClick", list, EventArgs.Empty) };
+                () => UI.Field<Button>(editor, "btnSetImage").PerformClick(),
+                () => UI.Field<ToolStripMenuItem>(editor, "setImageToolStrip").PerformClick(),
+                () => UI.Call(editor, "List_KeyPress", list, new KeyPressEventArgs('\r')),
+                () => UI.Call(editor, "List_DoubleClick", list, EventArgs.Empty) };
             for (int i = 0; i < Keys.Length; i++)
             {
                 string png = Temp(Keys[i] + ".png");
@@ -86,12 +76,12 @@ namespace NotepadX.Tests
             RemovePack();
             Form editor = Editor();
             SetImages(editor);
-            Get<TextBox>(editor, "info_Name").Text = Pack;
-            Get<ToolStripMenuItem>(editor, "File_Save").PerformClick();
+            UI.Field<TextBox>(editor, "info_Name").Text = Pack;
+            UI.Field<ToolStripMenuItem>(editor, "File_Save").PerformClick();
             string pack = Temp(Pack + ".pack");
             File.Delete(pack);
             UI.Pick(pack);
-            Get<ToolStripMenuItem>(editor, "exportAsPackpackFileToolStripMenuItem").PerformClick();
+            UI.Field<ToolStripMenuItem>(editor, "exportAsPackpackFileToolStripMenuItem").PerformClick();
             editor.Close();
             return pack;
         }
@@ -111,20 +101,20 @@ namespace NotepadX.Tests
             {
                 Main main = UI.Start();
                 Form editor = Editor();
-                Get<ToolStripMenuItem>(editor, "File_New").PerformClick();
-                Assert.Equal(Enum.GetNames(typeof(Icons)).Length - 1, Get<ListView>(editor, "List").Items.Count);
+                UI.Field<ToolStripMenuItem>(editor, "File_New").PerformClick();
+                Assert.Equal(Enum.GetNames(typeof(Icons)).Length - 1, UI.Field<ListView>(editor, "List").Items.Count);
                 SetImages(editor);
-                Assert.Equal(Colors[3].ToArgb(), Pixel(Get<ToolStripMenuItem>(editor, "File_Save").Image));
-                Assert.Equal(Colors[5].ToArgb(), Pixel(Get<ToolStripMenuItem>(editor, "setImageToolStrip").Image));
-                Assert.Equal(Colors[4].ToArgb(), Pixel(Get<Button>(editor, "btnClearImage").Image));
+                Assert.Equal(Colors[3].ToArgb(), Pixel(UI.Field<ToolStripMenuItem>(editor, "File_Save").Image));
+                Assert.Equal(Colors[5].ToArgb(), Pixel(UI.Field<ToolStripMenuItem>(editor, "setImageToolStrip").Image));
+                Assert.Equal(Colors[4].ToArgb(), Pixel(UI.Field<Button>(editor, "btnClearImage").Image));
                 Select(editor, "save");
-                Get<Button>(editor, "btnClearImage").PerformClick();
-                Assert.False(Get<ImageList>(editor, "imageCollection").Images.ContainsKey("save"));
-                Assert.Null(Get<ToolStripMenuItem>(editor, "File_Save").Image);
+                UI.Field<Button>(editor, "btnClearImage").PerformClick();
+                Assert.False(UI.Field<ImageList>(editor, "imageCollection").Images.ContainsKey("save"));
+                Assert.Null(UI.Field<ToolStripMenuItem>(editor, "File_Save").Image);
                 Select(editor, "add");
-                Get<ToolStripMenuItem>(editor, "clearImageToolStrip").PerformClick();
-                Assert.Null(Get<ToolStripMenuItem>(editor, "setImageToolStrip").Image);
-                Get<ToolStripMenuItem>(editor, "exitToolStripMenuItem").PerformClick();
+                UI.Field<ToolStripMenuItem>(editor, "clearImageToolStrip").PerformClick();
+                Assert.Null(UI.Field<ToolStripMenuItem>(editor, "setImageToolStrip").Image);
+                UI.Field<ToolStripMenuItem>(editor, "exitToolStripMenuItem").PerformClick();
                 Assert.False(editor.Visible);
                 UI.Close(main);
             });
@@ -140,15 +130,15 @@ namespace NotepadX.Tests
                 RemovePack();
                 Form editor = Editor();
                 UI.Pick(pack);
-                Get<ToolStripMenuItem>(editor, "File_Import").PerformClick();
+                UI.Field<ToolStripMenuItem>(editor, "File_Import").PerformClick();
                 AssertPackFiles();
-                ImageList images = Get<ImageList>(editor, "imageCollection");
-                Assert.Equal(Pack, Get<TextBox>(editor, "info_Name").Text);
+                ImageList images = UI.Field<ImageList>(editor, "imageCollection");
+                Assert.Equal(Pack, UI.Field<TextBox>(editor, "info_Name").Text);
                 for (int i = 0; i < Keys.Length; i++)
                     Assert.Equal(Colors[i].ToArgb(), Pixel(images.Images[Keys[i]]));
-                Get<ToolStripMenuItem>(editor, "File_New").PerformClick();
+                UI.Field<ToolStripMenuItem>(editor, "File_New").PerformClick();
                 UI.Pick(UI.Root + "/Icons/" + Pack + ".xml");
-                Get<ToolStripMenuItem>(editor, "File_Open").PerformClick();
+                UI.Field<ToolStripMenuItem>(editor, "File_Open").PerformClick();
                 Assert.Equal(Keys.Length, images.Images.Count);
                 editor.Close();
                 RemovePack();
@@ -164,9 +154,9 @@ namespace NotepadX.Tests
                 Main main = UI.Start();
                 MakePack();
                 Form editor = Editor();
-                Get<TextBox>(editor, "info_Name").Text = Pack;
+                UI.Field<TextBox>(editor, "info_Name").Text = Pack;
                 UI.Answer(DialogResult.No);
-                Get<ToolStripMenuItem>(editor, "File_Save").PerformClick();
+                UI.Field<ToolStripMenuItem>(editor, "File_Save").PerformClick();
                 AssertPackFiles();
                 Assert.Contains("\"save\"", File.ReadAllText(UI.Root + "/Icons/" + Pack + ".xml"));
                 editor.Close();
@@ -178,7 +168,7 @@ namespace NotepadX.Tests
         // Opens Tools > Options on the Icons page and lets drive work it.
         static void Options(Main main, DialogResult result, Action<Options> drive)
         {
-            UI.Answer(result, f => { Get<Button>(f, "m_icons").PerformClick(); drive((Options)f); });
+            UI.Answer(result, f => { UI.Field<Button>(f, "m_icons").PerformClick(); drive((Options)f); });
             main.system_menuItem_Get("Menu_Tools_Options").PerformClick();
         }
 
@@ -191,9 +181,9 @@ namespace NotepadX.Tests
                 string pack = MakePack();
                 Options(main, DialogResult.OK, o =>
                 {
-                    foreach (ListViewItem row in Get<ListView>(o, "i_list").Items)
+                    foreach (ListViewItem row in UI.Field<ListView>(o, "i_list").Items)
                         row.Selected = row.Text == Pack;
-                    Get<Button>(o, "co_apply").PerformClick();
+                    UI.Field<Button>(o, "co_apply").PerformClick();
                 });
                 Assert.Equal(Colors[3].ToArgb(), Pixel(main.system_menuItem_Get("Menu_File_Save").Image));
                 Assert.Equal(Colors[0].ToArgb(), Pixel(main.system_menuItem_Get("Menu_File").Image));

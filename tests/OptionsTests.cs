@@ -15,14 +15,9 @@ namespace NotepadX.Tests
     /// </summary>
     public class OptionsTests
     {
-        static T Get<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
-        }
-
         static void Click(Form form, string name)
         {
-            Get<Button>(form, name).PerformClick();
+            UI.Field<Button>(form, name).PerformClick();
         }
 
         /// <summary>
@@ -40,7 +35,7 @@ namespace NotepadX.Tests
         /// </summary>
         static ListViewItem Row(Options o, string list, string text)
         {
-            ListViewItem row = Get<ListView>(o, list).Items.Cast<ListViewItem>().First(r => r.Text == text);
+            ListViewItem row = UI.Field<ListView>(o, list).Items.Cast<ListViewItem>().First(r => r.Text == text);
             row.Selected = true;
             return row;
         }
@@ -52,11 +47,6 @@ namespace NotepadX.Tests
             return path;
         }
 
-        static string Temp(string name, string text)
-        {
-            return Write(Path.Combine(Path.GetTempPath(), "npx-" + Guid.NewGuid().ToString("N").Substring(0, 6), name), text);
-        }
-
         [Fact]
         public void General_hides_the_status_bar_and_sets_font_and_colours()
         {
@@ -66,10 +56,10 @@ namespace NotepadX.Tests
                 main.handler_new(null, null);
                 Options(main, "m_general", o =>
                 {
-                    Get<CheckBox>(o, "g_statusbar").Checked = false;
-                    UI.Answer(DialogResult.OK, d => Get<FontDialog>(o, "g_fontdialog").Font = new Font("Serif", 14));
+                    UI.Field<CheckBox>(o, "g_statusbar").Checked = false;
+                    UI.Answer(DialogResult.OK, d => UI.Field<FontDialog>(o, "g_fontdialog").Font = new Font("Serif", 14));
                     Click(o, "g_font");
-                    UI.Answer(DialogResult.OK, d => Get<ColorDialog>(o, "g_colordialog").Color = Color.Red);
+                    UI.Answer(DialogResult.OK, d => UI.Field<ColorDialog>(o, "g_colordialog").Color = Color.Red);
                     Click(o, "g_textcolor");
                 });
                 Assert.False(main.StatusBar.Visible);
@@ -97,13 +87,13 @@ namespace NotepadX.Tests
 
         static string ToolbarFile(string name)
         {
-            return Temp(name + ".xml", "<Toolbar><Information><Name>" + name + "</Name><Author>t</Author><Version>1</Version><Description>d</Description></Information><Item><Type>Button</Type><Style>Text</Style><Text>" + name + "</Text></Item></Toolbar>");
+            return UI.Temp(name + ".xml", "<Toolbar><Information><Name>" + name + "</Name><Author>t</Author><Version>1</Version><Description>d</Description></Information><Item><Type>Button</Type><Style>Text</Style><Text>" + name + "</Text></Item></Toolbar>");
         }
 
         [Fact]
         public void Toolbars_are_added_moved_and_removed_and_a_non_toolbar_is_refused()
         {
-            string[] files = { ToolbarFile("A"), Temp("bad.xml", "<Toolbar/>"), ToolbarFile("B"), ToolbarFile("C") };
+            string[] files = { ToolbarFile("A"), UI.Temp("bad.xml", "<Toolbar/>"), ToolbarFile("B"), ToolbarFile("C") };
             UI.Run(() =>
             {
                 Main main = UI.Start();
@@ -115,7 +105,7 @@ namespace NotepadX.Tests
                         UI.Pick(file);
                         Click(o, "tl_add");
                     }
-                    listed = Get<ListView>(o, "tl_list").Items.Count;
+                    listed = UI.Field<ListView>(o, "tl_list").Items.Count;
                 });
                 Assert.Equal(3, listed);
                 Toolbar a = (Toolbar)Main.app_settings.toolbars[0];
@@ -139,7 +129,7 @@ namespace NotepadX.Tests
         [Fact]
         public void A_highlighter_added_appears_in_the_highlight_menu()
         {
-            string file = Temp("Zed.xshd", "<SyntaxDefinition name=\"Zed\" extensions=\".zed\"></SyntaxDefinition>");
+            string file = UI.Temp("Zed.xshd", "<SyntaxDefinition name=\"Zed\" extensions=\".zed\"></SyntaxDefinition>");
             UI.Run(() =>
             {
                 Main main = UI.Start();
@@ -162,7 +152,7 @@ namespace NotepadX.Tests
                 Main main = UI.Start();
                 Options(main, "m_extensions", o =>
                 {
-                    UI.Answer(DialogResult.OK, d => { Get<TextBox>(d, "d").Text = "Zed files"; Get<TextBox>(d, "e").Text = "*.zed"; });
+                    UI.Answer(DialogResult.OK, d => { UI.Field<TextBox>(d, "d").Text = "Zed files"; UI.Field<TextBox>(d, "e").Text = "*.zed"; });
                     Click(o, "e_o_add");
                 });
                 Assert.Equal("Zed files|*.zed", Main.app_settings.extension_open);
@@ -183,9 +173,9 @@ namespace NotepadX.Tests
                 Options(main, "m_shortcuts", o =>
                 {
                     Row(o, "sc_list", "Menu_Tools_Options");
-                    Get<CheckBox>(o, "sc_control").Checked = true;
-                    Get<CheckBox>(o, "sc_alt").Checked = true;
-                    Get<ComboBox>(o, "sc_key").SelectedItem = Keys.O;
+                    UI.Field<CheckBox>(o, "sc_control").Checked = true;
+                    UI.Field<CheckBox>(o, "sc_alt").Checked = true;
+                    UI.Field<ComboBox>(o, "sc_key").SelectedItem = Keys.O;
                     Click(o, "sc_set");
                 });
                 Assert.Equal(Keys.Control | Keys.Alt | Keys.O, main.system_menuItem_Get("Menu_Tools_Options").ShortcutKeys);
@@ -221,7 +211,7 @@ namespace NotepadX.Tests
             UI.Run(() =>
             {
                 Main main = UI.Start();
-                Options(main, "m_general", o => Get<CheckBox>(o, "g_statusbar").Checked = false, "co_cancel");
+                Options(main, "m_general", o => UI.Field<CheckBox>(o, "g_statusbar").Checked = false, "co_cancel");
                 Options(main, "m_shortcuts", o =>
                 {
                     Row(o, "sc_list", "Menu_File_New");
@@ -231,7 +221,7 @@ namespace NotepadX.Tests
                 Assert.True(Main.app_settings.status_bar);
                 Assert.Equal(Keys.Control | Keys.N, main.system_menuItem_Get("Menu_File_New").ShortcutKeys);
                 bool shown = false;
-                Options(main, "m_general", o => shown = Get<CheckBox>(o, "g_statusbar").Checked, "co_cancel");
+                Options(main, "m_general", o => shown = UI.Field<CheckBox>(o, "g_statusbar").Checked, "co_cancel");
                 Assert.True(shown);
                 UI.Close(main);
             });

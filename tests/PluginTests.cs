@@ -12,11 +12,6 @@ namespace NotepadX.Tests
 {
     public class PluginTests
     {
-        static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         static object Plugin(string name) { return Global.Plugins.colAvailablePlugins.Find(name).Instance; }
 
         static int ToolsItems(Main main, string text)
@@ -28,13 +23,12 @@ namespace NotepadX.Tests
         }
 
         // The Snippets panel as the Sidebar registered it, and its list.
-        static UserControl SnippetsPanel() { return (UserControl)((Hashtable)Field(Plugin("Sidebar Plugin"), "Controls"))["Snippets Sidebar Plugin"]; }
-        static ListView SnippetList() { return (ListView)Field(SnippetsPanel(), "SnippetList"); }
+        static UserControl SnippetsPanel() { return (UserControl)((Hashtable)UI.Field<object>(Plugin("Sidebar Plugin"), "Controls"))["Snippets Sidebar Plugin"]; }
+        static ListView SnippetList() { return (ListView)UI.Field<object>(SnippetsPanel(), "SnippetList"); }
 
         static void Drop(string text)
         {
-            MethodInfo drop = SnippetsPanel().GetType().GetMethod("SnippetList_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance);
-            drop.Invoke(SnippetsPanel(), new object[] { SnippetList(), new DragEventArgs(new DataObject(text), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+            UI.Call(SnippetsPanel(), "SnippetList_DragDrop", SnippetList(), new DragEventArgs(new DataObject(text), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
         }
 
         // Starts the editor (keeping Config.xml with launch) and closes it even when the body fails,
@@ -55,7 +49,7 @@ namespace NotepadX.Tests
                 Assert.Equal(1, ToolsItems(main, "Icon Pack Editor"));
                 Assert.Equal(1, ToolsItems(main, "Google Translate"));
                 Assert.IsType<SplitContainer>(main.Panel.Parent.Parent);
-                Assert.Single(((ComboBox)Field(Plugin("Sidebar Plugin"), "PluginsBox")).Items);
+                Assert.Single(((ComboBox)UI.Field<object>(Plugin("Sidebar Plugin"), "PluginsBox")).Items);
                 Assert.True(Global.Plugins.colAvailablePlugins.Exist("Icon Pack Import Plugin"));
                 Assert.Equal("Google Translate", Global.Plugins.colAvailablePlugins.Find("Google Translate").Instance.Name);
                 Assert.EndsWith("/Plugins/SnippetsSidebarPlugin.dll", Global.Plugins.colAvailablePlugins.Find("Snippets Sidebar Plugin").AssemblyPath);
@@ -69,10 +63,10 @@ namespace NotepadX.Tests
         {
             UI.Run(() => With(false, main =>
             {
-                ComboBox box = (ComboBox)Field(Plugin("Sidebar Plugin"), "PluginsBox");
+                ComboBox box = (ComboBox)UI.Field<object>(Plugin("Sidebar Plugin"), "PluginsBox");
                 Assert.Equal("Snippets Sidebar Plugin", box.Items[0]);
                 box.SelectedIndex = 0;
-                Assert.Same(SnippetsPanel(), ((Panel)Field(Plugin("Sidebar Plugin"), "SidebarContainer")).Controls[0]);
+                Assert.Same(SnippetsPanel(), ((Panel)UI.Field<object>(Plugin("Sidebar Plugin"), "SidebarContainer")).Controls[0]);
                 main.Width = 900;
                 // Mono's SplitContainer may round a distance down by one pixel (725 reads back 724).
                 Assert.InRange(main.Width - ((SplitContainer)main.Panel.Parent.Parent).SplitterDistance, 175, 176);
@@ -85,7 +79,7 @@ namespace NotepadX.Tests
             File.Delete(UI.Root + "/Plugins/Snippets.xml");
             UI.Run(() => With(false, main =>
             {
-                ((ComboBox)Field(Plugin("Sidebar Plugin"), "PluginsBox")).SelectedIndex = 0;
+                ((ComboBox)UI.Field<object>(Plugin("Sidebar Plugin"), "PluginsBox")).SelectedIndex = 0;
                 Drop("first");
                 Drop("SNIP");
                 Assert.Equal(2, SnippetList().Items.Count);
@@ -95,11 +89,11 @@ namespace NotepadX.Tests
                 text_box.Document.TextContent = "abcd";
                 text_box.ActiveTextAreaControl.Caret.Position = new TextLocation(2, 0);
                 SnippetList().Items[1].Selected = true;
-                ((ToolStripMenuItem)Field(SnippetsPanel(), "menu_select")).PerformClick();
+                ((ToolStripMenuItem)UI.Field<object>(SnippetsPanel(), "menu_select")).PerformClick();
                 Assert.Equal("abSNIPcd", text_box.Document.TextContent);
 
                 SnippetList().Items[0].Selected = true;
-                ((ToolStripMenuItem)Field(SnippetsPanel(), "menu_remove")).PerformClick();
+                ((ToolStripMenuItem)UI.Field<object>(SnippetsPanel(), "menu_remove")).PerformClick();
                 Assert.Equal("SNIP", SnippetList().Items[0].SubItems[1].Text);
                 Assert.Single(SnippetList().Items);
             }));
@@ -113,7 +107,7 @@ namespace NotepadX.Tests
             int plugin_items = -1;
             UI.Run(() => With(false, main =>
             {
-                ((ComboBox)Field(Plugin("Sidebar Plugin"), "PluginsBox")).SelectedIndex = 0;
+                ((ComboBox)UI.Field<object>(Plugin("Sidebar Plugin"), "PluginsBox")).SelectedIndex = 0;
                 Drop("kept\nsnippet");
                 // Runs after Main_FormClosing has closed the plug-ins, before the form is disposed.
                 main.FormClosed += (s, e) =>
@@ -153,7 +147,7 @@ namespace NotepadX.Tests
                 Assert.True(Global.Plugins.colAvailablePlugins.Exist("Icon Pack Editor"));
                 Assert.Equal(0, ToolsItems(main, "Icon Pack Editor"));
                 Assert.Equal(1, ToolsItems(main, "Google Translate"));
-                Assert.Empty(((ComboBox)Field(Plugin("Sidebar Plugin"), "PluginsBox")).Items);
+                Assert.Empty(((ComboBox)UI.Field<object>(Plugin("Sidebar Plugin"), "PluginsBox")).Items);
             }));
         }
     }

@@ -118,10 +118,9 @@ namespace NotepadX.Tests
 
                 UI.Answer(DialogResult.OK, form =>
                 {
-                    Func<string, object> field = name => form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                    ((ListView)field("list")).Items[1].Selected = true;
-                    ((Button)field("l_r")).PerformClick();
-                    ((Button)field("co_apply")).PerformClick();
+                    UI.Field<ListView>(form, "list").Items[1].Selected = true;
+                    UI.Field<Button>(form, "l_r").PerformClick();
+                    UI.Field<Button>(form, "co_apply").PerformClick();
                 });
                 Menu(main, "Menu_Tools_Favourites_Organize").PerformClick();
                 Assert.Equal(new[] { a, c }, Paths(menu));

@@ -127,6 +127,33 @@ namespace NotepadX.Tests
         }
 
         /// <summary>
+        /// A field of o, public or private.
+        /// </summary>
+        public static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>
+        /// Calls a method of o, public or private, as a click or key would reach it.
+        /// </summary>
+        public static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(o, args);
+        }
+
+        /// <summary>
+        /// Writes text to a file of that name in a new folder under the temp folder.
+        /// </summary>
+        public static string Temp(string name, string text)
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "npx-" + Guid.NewGuid().ToString("N").Substring(0, 6), name);
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
+            System.IO.File.WriteAllText(path, text);
+            return path;
+        }
+
+        /// <summary>
         /// The message of a MessageBox window, which Mono paints without a Label.
         /// </summary>
         public static string MessageText(Form box)
