@@ -12,7 +12,6 @@ namespace Notepad_X
     /// </summary>
     public class Document
     {
-        public int id;
         public TabPageX tab_page;
         public TextEditorControl text_box;
         /// <summary>
@@ -32,8 +31,7 @@ namespace Notepad_X
 
         public Document(int _id)
         {
-            id = _id;
-            tab_page = new TabPageX(id);
+            tab_page = new TabPageX(_id);
             text_box = new TextEditorControl();
             text_box.Dock = DockStyle.Fill;
             tab_page.Controls.Add(text_box);

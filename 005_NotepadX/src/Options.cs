@@ -129,7 +129,7 @@ namespace Notepad_X
             menu_panel.Name = "menu_panel";
             menu_panel.Size = new Size(90, 412);
             // 
-            // m_general … m_plugins: one button a page, in page order (menu_buttons index = page)
+            // m_general ... m_plugins: one button a page, in page order (menu_buttons index = page)
             // 
             m_general.Icon = Icons.options;
             m_general.Location = new Point(3, 3);
@@ -570,7 +570,7 @@ namespace Notepad_X
                 Components.Static.UpdateGroupBoxX((GroupBoxX)page.Controls[0], true);
                 foreach (Control control in page.Controls[0].Controls)
                 {
-                    if (control is ListView)
+                    if (control.GetType() == typeof(ListView))
                     {
                         ((ListView)control).Items.Clear();
                         // Each column is named after its Strings key.
@@ -753,7 +753,7 @@ namespace Notepad_X
         /// </summary>
         private static void filter_fill(ListView list, string filter)
         {
-            string[] parts = (filter ?? "").Split('|');
+            string[] parts = (filter == null ? "" : filter).Split('|');
             for (int i = 0; i + 1 < parts.Length; i += 2)
                 list_add(list, null, parts[i], parts[i + 1]);
         }
@@ -802,7 +802,7 @@ namespace Notepad_X
         {
             foreach (ToolStripItem item in items)
             {
-                if (!(item is ToolStripMenuItem) || string.IsNullOrEmpty(item.Name))
+                if (!typeof(ToolStripMenuItem).IsAssignableFrom(item.GetType()) || string.IsNullOrEmpty(item.Name))
                     continue;
                 shortcut key = shortcut_find((ToolStripMenuItem)item);
                 list_add(sc_list, item, item.Name, key == null ? "" : key.keyString);
@@ -882,7 +882,7 @@ namespace Notepad_X
             ArrayList toolbars = new ArrayList();
             foreach (ListViewItem row in tl_list.Items)
             {
-                object toolbar = row.Tag as Toolbar ?? (object)settings.toolbar_add((string)row.Tag);
+                object toolbar = row.Tag.GetType() == typeof(Toolbar) ? row.Tag : settings.toolbar_add((string)row.Tag);
                 if (toolbar != null)
                     toolbars.Add(toolbar);
             }

@@ -34,7 +34,7 @@ namespace Notepad_X.Classes
         private ToolStripMenuItem favouritesMenu;
 
         /// <summary>
-        /// The usual keys, as "item name", "key string" pairs; Ctrl+1 … Ctrl+0 select tabs 1 … 10.
+        /// The usual keys, as "item name", "key string" pairs; Ctrl+1 ... Ctrl+0 select tabs 1 ... 10.
         /// </summary>
         private static readonly string[] default_shortcuts = {
             "Menu_File_New", "control|N", "Menu_File_Open", "control|O", "Menu_File_Save", "control|S",
@@ -56,7 +56,10 @@ namespace Notepad_X.Classes
         {
             recent = new RecentMenuItemX[10];
             for (int i = 0; i < recent.Length; i++)
-                recent[i] = new RecentMenuItemX { Visible = false };
+            {
+                recent[i] = new RecentMenuItemX();
+                recent[i].Visible = false;
+            }
             for (int i = 0; i < default_shortcuts.Length; i += 2)
                 shortcut_add(default_shortcuts[i], default_shortcuts[i + 1]);
         }
@@ -200,9 +203,10 @@ namespace Notepad_X.Classes
         /// </summary>
         public void recent_add(string path)
         {
-            int i = Array.FindIndex(recent, item => item.path == path);
-            if (i == -1)
-                i = recent.Length - 1;
+            int i = recent.Length - 1;
+            for (int j = recent.Length - 1; j >= 0; j--)
+                if (recent[j].path == path)
+                    i = j;
             for (; i > 0; i--)
                 recent[i].changePath(recent[i - 1].path);
             recent[0].changePath(path);

@@ -15,7 +15,7 @@ namespace Notepad_X.Components
         {
             foreach (TabPage page in TabPages)
             {
-                if (page is TabPageX && ((TabPageX)page).id == id)
+                if (page.GetType() == typeof(TabPageX) && ((TabPageX)page).id == id)
                     return (TabPageX)page;
             }
             return null;
