@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using GoogleTranslatePlugin.Translate;
 using Microsoft.Win32;
 using System.IO;
+using System.Runtime.CompilerServices;
 
 namespace GoogleTranslatePlugin
 {
@@ -50,16 +51,33 @@ namespace GoogleTranslatePlugin
             }
             if (continue_success == true)
             {
-                translator = new piTranslator();
-                translator.Initialize(Static.MainInstance);
+                start();
             }
+        }
+
+        /// <summary>
+        /// piTranslator's fields use GoogleTranslateAPI.dll's types, so it is created and disposed
+        /// apart from Initialize and Dispose: compiling those then needs no such type, and the
+        /// check for the DLL runs first.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void start()
+        {
+            translator = new piTranslator();
+            translator.Initialize(Static.MainInstance);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void stop()
+        {
+            translator.Dispose();
         }
 
         public void Dispose()
         {
             if (translator != null)
             {
-                translator.Dispose();
+                stop();
             }
         }
 

@@ -76,6 +76,7 @@ namespace IconPackImportPlugin
 			if (ok==true)
 			{
 				extract extract1 = new extract();
+				main.Options_Dialog.icons_fill();
 			}
 		}
 

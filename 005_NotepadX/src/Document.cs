@@ -85,10 +85,10 @@ namespace Notepad_X
             TabControl tabs = tab_page.Parent as TabControl;
             if (tabs != null)
             {
-                // Mono reads the old selected index while it moves the focus off a removed last
-                // page, so the selection steps back first.
-                if (tabs.SelectedTab == tab_page && tabs.SelectedIndex > 0 && tabs.SelectedIndex == tabs.TabCount - 1)
-                    tabs.SelectedIndex--;
+                // Mono shows no page and keeps the old title when the selected page is removed,
+                // so the selection moves to the next tab (the one before, for the last) first.
+                if (tabs.SelectedTab == tab_page && tabs.TabCount > 1)
+                    tabs.SelectedIndex += tabs.SelectedIndex == tabs.TabCount - 1 ? -1 : 1;
                 tabs.TabPages.Remove(tab_page);
             }
             tab_page.Dispose();

@@ -169,6 +169,8 @@ namespace Notepad_X
 
             // Each row keeps the full path in its second column and shows only the file name in
             // the first, e.g. "C:\docs\a.txt" gives "a.txt". Apply reads the second column back.
+            // Load runs on every show, so the rows of the last show go first.
+            list.Items.Clear();
             foreach (RecentMenuItemX item in Main.app_settings.favourites)
             {
                 ListViewItem temp = new ListViewItem();

@@ -638,6 +638,7 @@ namespace Notepad_X
         }
         private void system_pasteFormated()
         {
+            system_paste();
         }
         private void system_selectAll()
         {
@@ -741,7 +742,8 @@ namespace Notepad_X
         /// Finds the next match first, then replaces only that one: Regex.Replace with count 1 and
         /// startat find_pos rewrites the first match at or after the found offset. The replacement
         /// uses .NET substitution syntax, so "$1" inserts the first group. The whole text is
-        /// written back in one Document.Replace call.
+        /// written back in one Document.Replace call. The replaced match is gone, so find_index
+        /// steps back and the next press takes the match that followed it.
         /// </summary>
         public void system_replace(Regex reg, bool searchUp)
         {
@@ -759,6 +761,7 @@ namespace Notepad_X
                 string text = reg.Replace(Documents[id].text_box.Document.TextContent, replace, 1, Documents[id].find_pos);
 
                 Documents[id].text_box.Document.Replace(0, Documents[id].text_box.Document.TextLength, text);
+                Documents[id].find_index--;
                 Documents[id].text_box.ActiveTextAreaControl.TextArea.Focus();
             }
             Documents[id].text_box.ActiveTextAreaControl.TextArea.Focus();
@@ -1628,6 +1631,7 @@ namespace Notepad_X
             // 
             this.Find_Text.Name = "Find_Text";
             this.Find_Text.Size = new Size(100, 25);
+            this.Find_Text.TextBox.MinimumSize = new Size(100, 0);
             this.Find_Text.KeyDown += new KeyEventHandler(this.handler_FindEnterPressed);
             // 
             // toolStripSeparator24
@@ -1639,6 +1643,7 @@ namespace Notepad_X
             // 
             this.Find_Replace.Name = "Find_Replace";
             this.Find_Replace.Size = new Size(100, 25);
+            this.Find_Replace.TextBox.MinimumSize = new Size(100, 0);
             // 
             // toolStripSeparator25
             // 
@@ -1670,6 +1675,7 @@ namespace Notepad_X
             // 
             this.Rename_Name.Name = "Rename_Name";
             this.Rename_Name.Size = new Size(100, 25);
+            this.Rename_Name.TextBox.MinimumSize = new Size(100, 0);
             // 
             // lineToolStripMenuItem
             // 
@@ -1708,6 +1714,7 @@ namespace Notepad_X
             // 
             this.GoTo_Value.Name = "GoTo_Value";
             this.GoTo_Value.Size = new Size(100, 25);
+            this.GoTo_Value.TextBox.MinimumSize = new Size(100, 0);
             // 
             // Find_Close
             // 

@@ -593,11 +593,7 @@ namespace Notepad_X
                     list_add(t_list, Path.GetFileName(file), Language.hashTranslation(file));
             select(t_list, Main.app_settings.language);
 
-            list_add(i_list, "default", "default");
-            if (Directory.Exists(Main.System_ROOT + "/Icons"))
-                foreach (string file in Directory.GetFiles(Main.System_ROOT + "/Icons", "*.xml"))
-                    list_add(i_list, Path.GetFileNameWithoutExtension(file), Settings.hashIconPack(file));
-            select(i_list, Main.app_settings.icons);
+            icons_fill();
 
             foreach (Toolbar toolbar in Main.app_settings.toolbars)
                 list_add(tl_list, toolbar, toolbar.Name, toolbar.Author, toolbar.Version, toolbar.Description);
@@ -612,6 +608,21 @@ namespace Notepad_X
 
             foreach (AvailablePlugin plugin in Global.Plugins.AvailablePlugins)
                 list_add(p_list, plugin, plugin.Instance.Name).Checked = !Main.app_settings.disabled_plugins.Contains(plugin.Instance.Name);
+        }
+
+        /// <summary>
+        /// Lists "default" and the packs in Icons/, keeping the row chosen (or, when none is, the
+        /// pack in use) selected; the Icon Pack Import plug-in calls it once a pack is imported.
+        /// </summary>
+        public void icons_fill()
+        {
+            string chosen = selected(i_list, Main.app_settings.icons);
+            i_list.Items.Clear();
+            list_add(i_list, "default", "default");
+            if (Directory.Exists(Main.System_ROOT + "/Icons"))
+                foreach (string file in Directory.GetFiles(Main.System_ROOT + "/Icons", "*.xml"))
+                    list_add(i_list, Path.GetFileNameWithoutExtension(file), Settings.hashIconPack(file));
+            select(i_list, chosen);
         }
 
         /// <summary>

@@ -65,12 +65,16 @@ namespace Notepad_X.Components
             }
             if (UpdateIcons && GroupBox.Icon != Icons.none)
             {
-                // Icons are keyed by the enum member name; a missing key leaves the current image
-                // unchanged.
+                // Icons are keyed by the enum member name; a key the pack lacks clears the image,
+                // so no image of an earlier pack stays.
                 string Name = Enum.GetName(typeof(Icons), GroupBox.Icon);
                 if (Notepad_X.Static.MainInstance.IconsCollection.Images.ContainsKey(Name))
                 {
                     GroupBox.BackgroundImage = Notepad_X.Static.MainInstance.IconsCollection.Images[Name];
+                }
+                else
+                {
+                    GroupBox.BackgroundImage = null;
                 }
             }
             foreach (Control Control in GroupBox.Controls)
@@ -137,6 +141,10 @@ namespace Notepad_X.Components
                 {
                     Label.Image = Notepad_X.Static.MainInstance.IconsCollection.Images[Name];
                 }
+                else
+                {
+                    Label.Image = null;
+                }
             }
         }
 
@@ -152,6 +160,10 @@ namespace Notepad_X.Components
                 if (Notepad_X.Static.MainInstance.IconsCollection.Images.ContainsKey(Name))
                 {
                     MenuItem.Image = Notepad_X.Static.MainInstance.IconsCollection.Images[Name];
+                }
+                else
+                {
+                    MenuItem.Image = null;
                 }
             }
             // Recurses into drop-downs so submenus of any depth get captions and icons.
@@ -179,6 +191,10 @@ namespace Notepad_X.Components
                 {
                     ToolBarButton.Image = Notepad_X.Static.MainInstance.IconsCollection.Images[Name];
                 }
+                else
+                {
+                    ToolBarButton.Image = null;
+                }
             }
         }
 
@@ -196,6 +212,10 @@ namespace Notepad_X.Components
                 {
                     ToolBarLabel.Image = Notepad_X.Static.MainInstance.IconsCollection.Images[Name];
                 }
+                else
+                {
+                    ToolBarLabel.Image = null;
+                }
             }
         }
 
@@ -212,6 +232,10 @@ namespace Notepad_X.Components
                 {
                     Button.Image = Notepad_X.Static.MainInstance.IconsCollection.Images[Name];
                 }
+                else
+                {
+                    Button.Image = null;
+                }
             }
         }
 
@@ -227,6 +251,10 @@ namespace Notepad_X.Components
                 if (Notepad_X.Static.MainInstance.IconsCollection.Images.ContainsKey(Name))
                 {
                     mButton.Image = Notepad_X.Static.MainInstance.IconsCollection.Images[Name];
+                }
+                else
+                {
+                    mButton.Image = null;
                 }
             }
         }
