@@ -24,6 +24,12 @@ namespace NotepadX.Tests
             return main.Documents[main.get_selectedID()].text_box;
         }
 
+        // The middle of the mark the selected tab shows: green when saved, red when changed.
+        static Color Mark(Main main)
+        {
+            return ((Bitmap)main.Panel.ImageList.Images[main.Panel.SelectedTab.ImageKey]).GetPixel(8, 8);
+        }
+
         [Fact]
         public void Tabs_new_next_previous_rename_and_close()
         {
@@ -57,6 +63,9 @@ namespace NotepadX.Tests
                 // The slot of a closed document is reused without touching the open tabs.
                 main.Panel.SelectedIndex = 1;
                 Click(main, "Menu_File_Close");
+                // The tab that follows the closed one shows its page and names the window.
+                Assert.True(main.Panel.SelectedTab.Visible);
+                Assert.Equal("notes - Notepad X v2", main.Text);
                 Click(main, "Menu_File_New");
                 Assert.Equal(new[] { "Document 1", "notes", "Document 2" }, new[] { main.Panel.TabPages[0].Text, main.Panel.TabPages[1].Text, main.Panel.TabPages[2].Text });
                 main.Panel.SelectedIndex = 1;
@@ -116,6 +125,7 @@ namespace NotepadX.Tests
                 Assert.Equal(3, main.Panel.TabCount);
                 Assert.Equal("gamma", Editor(main).Text);
                 Assert.Equal("documentok", main.Panel.SelectedTab.ImageKey);
+                Assert.True(Mark(main).G > Mark(main).R);
 
                 string d = UI.Temp("d.txt", "delta");
                 DataObject drop = new DataObject(DataFormats.FileDrop, new string[] { d });
@@ -124,6 +134,7 @@ namespace NotepadX.Tests
 
                 Editor(main).Document.Insert(0, "x");
                 Assert.Equal("documentchanged", main.Panel.SelectedTab.ImageKey);
+                Assert.True(Mark(main).R > Mark(main).G);
 
                 main.Panel.SelectedIndex = 0;
                 // One write can raise the watcher more than once, so each question is answered.
@@ -211,6 +222,7 @@ namespace NotepadX.Tests
                 editor.Document.Insert(0, "a1 b2\na3");
                 editor.ActiveTextAreaControl.Caret.Position = editor.Document.OffsetToPosition(0);
                 Click(main, "Menu_Edit_Find");
+                Assert.Equal(100, UI.Field<ToolStripTextBox>(main, "Find_Text").TextBox.Width);
                 UI.Field<ToolStripTextBox>(main, "Find_Text").Text = "a\\d";
                 UI.Call(main, "handler_FindEnterPressed", null, new KeyEventArgs(Keys.Enter));
                 Assert.Equal("a1", editor.ActiveTextAreaControl.SelectionManager.SelectedText);
@@ -225,13 +237,22 @@ namespace NotepadX.Tests
                 Assert.Equal("Not Found", said);
 
                 Click(main, "Menu_Edit_Replace");
+                Assert.Equal(100, UI.Field<ToolStripTextBox>(main, "Find_Replace").TextBox.Width);
                 UI.Field<ToolStripTextBox>(main, "Find_Text").Text = "b(\\d)";
                 UI.Field<ToolStripTextBox>(main, "Find_Replace").Text = "X$1";
                 UI.Call(main, "handler_FindEnterPressed", null, new KeyEventArgs(Keys.Enter));
                 Assert.Equal("a1 X2\na3", editor.Text);
+                // Each press replaces the next match, none skipped.
+                editor.Document.TextContent = "alpha one\nbeta alpha two\nalpha three";
+                UI.Field<ToolStripTextBox>(main, "Find_Text").Text = "alpha";
+                UI.Field<ToolStripTextBox>(main, "Find_Replace").Text = "omega";
+                UI.Call(main, "handler_FindEnterPressed", null, new KeyEventArgs(Keys.Enter));
+                UI.Call(main, "handler_FindEnterPressed", null, new KeyEventArgs(Keys.Enter));
+                Assert.Equal("omega one\nbeta omega two\nalpha three", editor.Text);
 
                 Click(main, "Menu_Edit_GoTo");
                 ToolStripTextBox line = UI.Field<ToolStripTextBox>(main, "GoTo_Value");
+                Assert.Equal(100, line.TextBox.Width);
                 line.Text = "two";
                 UI.Call(main, "GoTo_Go_Click", null, null);
                 Assert.Equal(Color.Red, line.ForeColor);
@@ -312,8 +333,13 @@ namespace NotepadX.Tests
                 Click(main, "Menu_Help_About");
                 Assert.Same(main.About_Dialog, about);
                 Assert.Equal("About", about.Text);
+                // With no browser here each link fails quietly: no window opens and the editor goes on.
+                int forms = Application.OpenForms.Count;
                 foreach (string item in new[] { "Menu_Help_Help", "Menu_Help_Website", "Menu_Help_BugReport", "Menu_Help_FeatureRequest" })
                     Click(main, item);
+                Assert.Equal(forms, Application.OpenForms.Count);
+                Click(main, "Menu_File_New");
+                Assert.Equal(1, main.Panel.TabCount);
                 UI.Close(main);
             });
         }

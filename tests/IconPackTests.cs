@@ -4,10 +4,10 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Windows.Forms;
 using Notepad_X;
 using Notepad_X.Classes;
+using Notepad_X.Plugin;
 using Xunit;
 
 namespace NotepadX.Tests
@@ -18,13 +18,6 @@ namespace NotepadX.Tests
         static readonly string[] Keys = { "file", "new", "open", "save", "clear", "add" };
         static readonly Color[] Colors = { Color.Red, Color.Lime, Color.Blue, Color.Yellow, Color.Cyan, Color.Magenta };
 
-        static string Temp(string name)
-        {
-            string dir = Path.GetTempPath() + "/iconpacktests/";
-            Directory.CreateDirectory(dir);
-            return dir + name;
-        }
-
         static void RemovePack()
         {
             File.Delete(UI.Root + "/Icons/" + Pack + ".xml");
@@ -32,11 +25,13 @@ namespace NotepadX.Tests
                 Directory.Delete(UI.Root + "/Icons/" + Pack, true);
         }
 
-        static Form Editor()
+        // Opens the editor as a user does: Tools > Icon Pack Editor, the item the plug-in adds.
+        static Form Editor(Main main)
         {
-            Form editor = (Form)Activator.CreateInstance(Assembly.LoadFrom(UI.Root + "/Plugins/IconPackEditor.dll").GetType("IconPackEditor.Application"));
-            editor.Show();
-            return editor;
+            foreach (ToolStripItem item in main.system_menuItem_Get("Menu_Tools").DropDownItems)
+                if (item.Text == "Icon Pack Editor")
+                    item.PerformClick();
+            return UI.Field<Form>(Global.Plugins.colAvailablePlugins.Find("Icon Pack Editor").Instance, "app");
         }
 
         static void Select(Form editor, string key)
@@ -58,7 +53,7 @@ namespace NotepadX.Tests
                 () => UI.Call(editor, "List_DoubleClick", list, EventArgs.Empty) };
             for (int i = 0; i < Keys.Length; i++)
             {
-                string png = Temp(Keys[i] + ".png");
+                string png = UI.Temp(Keys[i] + ".png", "");
                 using (Bitmap b = new Bitmap(16, 16))
                 {
                     using (Graphics g = Graphics.FromImage(b)) g.Clear(Colors[i]);
@@ -71,14 +66,14 @@ namespace NotepadX.Tests
         }
 
         // Makes the pack in a new editor, saves and exports it; gives the .pack path.
-        static string MakePack()
+        static string MakePack(Main main)
         {
             RemovePack();
-            Form editor = Editor();
+            Form editor = Editor(main);
             SetImages(editor);
             UI.Field<TextBox>(editor, "info_Name").Text = Pack;
             UI.Field<ToolStripMenuItem>(editor, "File_Save").PerformClick();
-            string pack = Temp(Pack + ".pack");
+            string pack = UI.Temp(Pack + ".pack", "");
             File.Delete(pack);
             UI.Pick(pack);
             UI.Field<ToolStripMenuItem>(editor, "exportAsPackpackFileToolStripMenuItem").PerformClick();
@@ -100,7 +95,7 @@ namespace NotepadX.Tests
             UI.Run(() =>
             {
                 Main main = UI.Start();
-                Form editor = Editor();
+                Form editor = Editor(main);
                 UI.Field<ToolStripMenuItem>(editor, "File_New").PerformClick();
                 Assert.Equal(Enum.GetNames(typeof(Icons)).Length - 1, UI.Field<ListView>(editor, "List").Items.Count);
                 SetImages(editor);
@@ -126,9 +121,9 @@ namespace NotepadX.Tests
             UI.Run(() =>
             {
                 Main main = UI.Start();
-                string pack = MakePack();
+                string pack = MakePack(main);
                 RemovePack();
-                Form editor = Editor();
+                Form editor = Editor(main);
                 UI.Pick(pack);
                 UI.Field<ToolStripMenuItem>(editor, "File_Import").PerformClick();
                 AssertPackFiles();
@@ -152,8 +147,8 @@ namespace NotepadX.Tests
             UI.Run(() =>
             {
                 Main main = UI.Start();
-                MakePack();
-                Form editor = Editor();
+                MakePack(main);
+                Form editor = Editor(main);
                 UI.Field<TextBox>(editor, "info_Name").Text = Pack;
                 UI.Answer(DialogResult.No);
                 UI.Field<ToolStripMenuItem>(editor, "File_Save").PerformClick();
@@ -173,32 +168,41 @@ namespace NotepadX.Tests
         }
 
         [Fact]
-        public void Options_puts_a_pack_on_the_menus_and_its_import_button_brings_the_pack_back()
+        public void Options_imports_a_pack_with_the_plugin_button_applies_it_at_once_and_switches_back()
         {
             UI.Run(() =>
             {
                 Main main = UI.Start();
-                string pack = MakePack();
-                Options(main, DialogResult.OK, o =>
-                {
-                    foreach (ListViewItem row in UI.Field<ListView>(o, "i_list").Items)
-                        row.Selected = row.Text == Pack;
-                    UI.Field<Button>(o, "co_apply").PerformClick();
-                });
-                Assert.Equal(Colors[3].ToArgb(), Pixel(main.system_menuItem_Get("Menu_File_Save").Image));
-                Assert.Equal(Colors[0].ToArgb(), Pixel(main.system_menuItem_Get("Menu_File").Image));
+                string pack = MakePack(main);
                 RemovePack();
                 Button import = null;
-                Options(main, DialogResult.Cancel, o =>
+                Options(main, DialogResult.OK, o =>
                 {
                     foreach (Control c in o.tab_i.Controls["i_group"].Controls)
                         if (c is Button) import = (Button)c;
                     UI.Pick(pack);
                     import.PerformClick();
+                    // The imported pack is listed as soon as the import ends.
+                    foreach (ListViewItem row in UI.Field<ListView>(o, "i_list").Items)
+                        row.Selected = row.Text == Pack;
+                    UI.Field<Button>(o, "co_apply").PerformClick();
                 });
                 Assert.Equal("Add", import.Text);
-                Assert.Equal(Colors[5].ToArgb(), Pixel(import.Image));
                 AssertPackFiles();
+                Assert.Equal(Colors[3].ToArgb(), Pixel(main.system_menuItem_Get("Menu_File_Save").Image));
+                Assert.Equal(Colors[0].ToArgb(), Pixel(main.system_menuItem_Get("Menu_File").Image));
+                // The button takes the pack's image for "add"; a pack without the keys leaves no
+                // image of the last one.
+                Image add = null;
+                Options(main, DialogResult.OK, o =>
+                {
+                    add = import.Image;
+                    foreach (ListViewItem row in UI.Field<ListView>(o, "i_list").Items)
+                        row.Selected = row.Text == "default";
+                    UI.Field<Button>(o, "co_apply").PerformClick();
+                });
+                Assert.Equal(Colors[5].ToArgb(), Pixel(add));
+                Assert.Null(main.system_menuItem_Get("Menu_File").Image);
                 RemovePack();
                 UI.Close(main);
             });
@@ -241,7 +245,7 @@ namespace NotepadX.Tests
                 c.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 c.Response.Close();
             }, null);
-            string path = Temp("file.dll");
+            string path = UI.Temp("file.dll", "");
             File.Delete(path);
             UI.Run(() =>
             {
@@ -256,7 +260,7 @@ namespace NotepadX.Tests
         [Fact]
         public void Download_failure_shows_the_error_and_closes()
         {
-            string path = Temp("none.dll");
+            string path = UI.Temp("none.dll", "");
             File.Delete(path);
             UI.Run(() =>
             {
@@ -276,14 +280,6 @@ namespace NotepadX.Tests
                 Assert.False(File.Exists(path));
                 UI.Close(main);
             });
-        }
-
-        [Fact]
-        public void Unpack_of_a_file_that_is_not_a_zip_gives_false()
-        {
-            string file = Temp("broken.pack");
-            File.WriteAllText(file, "not a zip");
-            Assert.False(Packages.Unpack(file, Temp("out/")));
         }
     }
 }

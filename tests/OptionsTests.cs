@@ -40,13 +40,6 @@ namespace NotepadX.Tests
             return row;
         }
 
-        static string Write(string path, string text)
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, text);
-            return path;
-        }
-
         [Fact]
         public void General_hides_the_status_bar_and_sets_font_and_colours()
         {
@@ -73,7 +66,9 @@ namespace NotepadX.Tests
         [Fact]
         public void A_translation_changes_the_menu_captions()
         {
-            string file = Write(UI.Root + "/translations/x.xml", "<NotepadX><Information><Language>Testish</Language><Author>t</Author><Version>1</Version></Information><String id=\"File\">Fichier</String></NotepadX>");
+            string file = UI.Root + "/translations/x.xml";
+            Directory.CreateDirectory(UI.Root + "/translations");
+            File.WriteAllText(file, "<NotepadX><Information><Language>Testish</Language><Author>t</Author><Version>1</Version></Information><String id=\"File\">Fichier</String></NotepadX>");
             UI.Run(() =>
             {
                 Main main = UI.Start();

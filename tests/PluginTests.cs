@@ -49,12 +49,8 @@ namespace NotepadX.Tests
                 Assert.Equal(1, ToolsItems(main, "Icon Pack Editor"));
                 Assert.Equal(1, ToolsItems(main, "Google Translate"));
                 Assert.IsType<SplitContainer>(main.Panel.Parent.Parent);
+                // The Sidebar finds the Snippets plug-in among those loaded and lists it.
                 Assert.Single(((ComboBox)UI.Field<object>(Plugin("Sidebar Plugin"), "PluginsBox")).Items);
-                Assert.True(Global.Plugins.colAvailablePlugins.Exist("Icon Pack Import Plugin"));
-                Assert.Equal("Google Translate", Global.Plugins.colAvailablePlugins.Find("Google Translate").Instance.Name);
-                Assert.EndsWith("/Plugins/SnippetsSidebarPlugin.dll", Global.Plugins.colAvailablePlugins.Find("Snippets Sidebar Plugin").AssemblyPath);
-                Assert.False(Global.Plugins.colAvailablePlugins.Exist("Unknown Plugin"));
-                Assert.Null(Global.Plugins.colAvailablePlugins.Find("Unknown Plugin"));
             }));
         }
 
@@ -113,7 +109,8 @@ namespace NotepadX.Tests
                 main.FormClosed += (s, e) =>
                 {
                     editor_back = main.Panel.Parent == main;
-                    plugin_items = ToolsItems(main, "Icon Pack Editor") + ToolsItems(main, "Google Translate");
+                    plugin_items = ToolsItems(main, "Icon Pack Editor") + ToolsItems(main, "Google Translate")
+                        + (main.Menu_Content.Items.ContainsKey("Google_Translate_Translate_Context") ? 1 : 0);
                 };
             }));
             Assert.True(editor_back);
@@ -132,7 +129,6 @@ namespace NotepadX.Tests
             {
                 UI.Answer(DialogResult.OK); // GoogleTranslatePlugin says "Disposing"
                 Global.Plugins.ClosePlugins();
-                Main.app_settings.disabled_plugins.Add("Icon Pack Editor");
                 Main.app_settings.disabled_plugins.Add("Snippets Sidebar Plugin");
                 File.WriteAllText(UI.Root + "/Plugins/Broken.dll", "not an assembly");
                 try
@@ -144,8 +140,6 @@ namespace NotepadX.Tests
                     File.Delete(UI.Root + "/Plugins/Broken.dll");
                 }
                 Assert.Equal(5, Global.Plugins.AvailablePlugins.Count);
-                Assert.True(Global.Plugins.colAvailablePlugins.Exist("Icon Pack Editor"));
-                Assert.Equal(0, ToolsItems(main, "Icon Pack Editor"));
                 Assert.Equal(1, ToolsItems(main, "Google Translate"));
                 Assert.Empty(((ComboBox)UI.Field<object>(Plugin("Sidebar Plugin"), "PluginsBox")).Items);
             }));

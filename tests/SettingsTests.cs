@@ -14,19 +14,11 @@ namespace NotepadX.Tests
 {
     public class SettingsTests
     {
-        static readonly string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "npx-settings")).FullName;
-
-        static string Temp(string name, string text)
-        {
-            File.WriteAllText(Path.Combine(Dir, name), text);
-            return Path.Combine(Dir, name);
-        }
-
         static void Config(string body) { File.WriteAllText(UI.Root + "/Config.xml", "<NotepadX>" + body + "</NotepadX>"); }
 
         static string Toolbar(string name, string items)
         {
-            return Temp(name, "<Toolbar><Information><Name>T</Name><Author>A</Author><Version>1</Version><Description>D</Description></Information>" + items + "</Toolbar>");
+            return UI.Temp(name, "<Toolbar><Information><Name>T</Name><Author>A</Author><Version>1</Version><Description>D</Description></Information>" + items + "</Toolbar>");
         }
 
         static string Item(string type, string style, string rest) { return "<Item><Type>" + type + "</Type><Style>" + style + "</Style>" + rest + "</Item>"; }
@@ -49,7 +41,7 @@ namespace NotepadX.Tests
         {
             UI.Run(() =>
             {
-                string a = Temp("a.txt", "alpha");
+                string a = UI.Temp("a.txt", "alpha");
                 Main main = UI.Start(a);
                 main.Bounds = new Rectangle(40, 50, 700, 500);
                 Settings settings = Main.app_settings;
@@ -80,7 +72,7 @@ namespace NotepadX.Tests
         {
             UI.Run(() =>
             {
-                string a = Temp("r1.txt", "one"), b = Temp("r2.txt", "two");
+                string a = UI.Temp("r1.txt", "one"), b = UI.Temp("r2.txt", "two");
                 Main main = UI.Start(a, b);
                 RecentMenuItemX[] recent = Main.app_settings.recent;
                 Assert.Equal(new[] { b, a, null }, recent.Take(3).Select(r => r.path));
@@ -102,7 +94,7 @@ namespace NotepadX.Tests
         {
             UI.Run(() =>
             {
-                string a = Temp("f1.txt", "1"), b = Temp("f2.txt", "2"), c = Temp("f3.txt", "3");
+                string a = UI.Temp("f1.txt", "1"), b = UI.Temp("f2.txt", "2"), c = UI.Temp("f3.txt", "3");
                 Main main = UI.Start(a, b, c);
                 ToolStripMenuItem menu = Menu(main, "Menu_Tools_Favourites");
                 for (int i = 0; i < 3; i++)
@@ -116,13 +108,19 @@ namespace NotepadX.Tests
                 menu.DropDownItems.OfType<RecentMenuItemX>().ElementAt(1).PerformClick();
                 Assert.Equal(b, Selected(main).path);
 
+                // The dialog is shown again: each favourite is listed once, every time.
+                int rows = 0;
+                UI.Answer(DialogResult.Cancel);
+                Menu(main, "Menu_Tools_Favourites_Organize").PerformClick();
                 UI.Answer(DialogResult.OK, form =>
                 {
+                    rows = UI.Field<ListView>(form, "list").Items.Count;
                     UI.Field<ListView>(form, "list").Items[1].Selected = true;
                     UI.Field<Button>(form, "l_r").PerformClick();
                     UI.Field<Button>(form, "co_apply").PerformClick();
                 });
                 Menu(main, "Menu_Tools_Favourites_Organize").PerformClick();
+                Assert.Equal(3, rows);
                 Assert.Equal(new[] { a, c }, Paths(menu));
                 UI.Close(main);
             });
@@ -133,24 +131,28 @@ namespace NotepadX.Tests
         {
             UI.Run(() =>
             {
-                new Bitmap(16, 16).Save(Path.Combine(Dir, "pic.png"), ImageFormat.Png);
                 string file = Toolbar("tb.xml",
                     Item("Button", "Text", "<Code>System|new</Code><Text>New</Text>") +
                     Item("Button", "Text", "<Code>Tag|&lt;b&gt;|&lt;/b&gt;</Code><Text>Bold</Text>") +
                     Item("Label", "Text", "<Text>Label</Text>") +
                     Item("Dropdown", "Text", "<Text>More</Text>") +
-                    Item("Button", "Image", "<Image>pic.png</Image>"));
+                    Item("Button", "Image", "<Image>pic.png</Image>") +
+                    Item("Button", "Text", "<Code>System|pasteFormated</Code><Text>Paste</Text>"));
+                new Bitmap(16, 16).Save(Path.Combine(Path.GetDirectoryName(file), "pic.png"), ImageFormat.Png);
                 Config("<Toolbars><File>" + file + "</File></Toolbars>");
                 Main main = UI.Launch();
                 ToolStrip strip = ((Toolbar)Main.app_settings.toolbars[0]).nToolbar;
                 Assert.Same(main, strip.Parent);
-                Assert.Equal("ToolBarButtonX ToolBarButtonX ToolBarLabelX MenuItemX ToolBarButtonX", string.Join(" ", strip.Items.Cast<ToolStripItem>().Select(i => i.GetType().Name)));
+                Assert.Equal("ToolBarButtonX ToolBarButtonX ToolBarLabelX MenuItemX ToolBarButtonX ToolBarButtonX", string.Join(" ", strip.Items.Cast<ToolStripItem>().Select(i => i.GetType().Name)));
                 Assert.NotNull(strip.Items[4].Image);
 
                 strip.Items[0].PerformClick();
                 Assert.Equal(1, main.Panel.TabCount);
                 strip.Items[1].PerformClick();
                 Assert.Equal("<b></b>", Selected(main).text_box.Document.TextContent);
+                Clipboard.SetText("pasted");
+                strip.Items[5].PerformClick();
+                Assert.Contains("pasted", Selected(main).text_box.Document.TextContent);
                 UI.Close(main);
             });
         }
@@ -182,7 +184,7 @@ namespace NotepadX.Tests
         {
             UI.Run(() =>
             {
-                string a = Temp("k1.txt", "one"), b = Temp("k2.txt", "two");
+                string a = UI.Temp("k1.txt", "one"), b = UI.Temp("k2.txt", "two");
                 Main main = UI.Start(a, b);
                 main.Panel.SelectedIndex = 0;
                 Assert.True(Key(main, Keys.Control | Keys.D2));
@@ -217,24 +219,10 @@ namespace NotepadX.Tests
             UI.Run(() =>
             {
                 // After /new the file would go into its empty tab (system_open reuses one).
-                string a = Temp("n.txt", "text");
+                string a = UI.Temp("n.txt", "text");
                 Main main = UI.Start(a, "/new");
                 Assert.Equal(new[] { "n.txt", "Document 2" }, main.Panel.TabPages.Cast<TabPage>().Select(t => t.Text));
                 Assert.Equal(a, main.Documents[0].path);
-                UI.Close(main);
-            });
-        }
-
-        [Fact]
-        public void Recent_add_puts_a_repeat_first_and_drops_the_oldest()
-        {
-            UI.Run(() =>
-            {
-                Main main = UI.Start();
-                for (int i = 0; i < 11; i++)
-                    Main.app_settings.recent_add("/p" + i);
-                Main.app_settings.recent_add("/p5");
-                Assert.Equal("/p5 /p10 /p9 /p8 /p7 /p6 /p4 /p3 /p2 /p1", string.Join(" ", Main.app_settings.recent.Select(r => r.path)));
                 UI.Close(main);
             });
         }

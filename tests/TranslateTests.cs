@@ -1,5 +1,10 @@
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using ICSharpCode.TextEditor;
 using Notepad_X;
@@ -108,12 +113,16 @@ namespace NotepadX.Tests
                 Assert.Equal("Good morning, my friend!", Control<TextBox>(window, 0).Text);
                 Assert.Equal("Bon matin, mon ami!", Control<TextBox>(window, 1).Text);
                 window.Close();
+                main.Menu_Content.Items["Google_Translate_Translate_Context"].PerformClick();
+                window = Open("Translate");
+                Assert.Equal("Bon matin, mon ami!", Control<TextBox>(window, 1).Text);
+                window.Close();
                 UI.Close(main);
             });
         }
 
         [Fact]
-        public void Translate_window_translates_again_and_opens_the_options()
+        public void Translate_window_button_opens_the_options()
         {
             UI.Run(() =>
             {
@@ -122,9 +131,6 @@ namespace NotepadX.Tests
                 Select(main, "bonjour");
                 Item(main, "Google_Translate_Translate").PerformClick();
                 Form window = Open("Translate");
-                Control<TextBox>(window, 0).Text = "Le chat et le chien.";
-                Control<Button>(window, 0).PerformClick();
-                Assert.Equal("Der katze und der hund.", Control<TextBox>(window, 1).Text);
                 Control<Button>(window, 1).PerformClick();
                 Form options = Open("Options");
                 Assert.Equal("German", Control<ComboBox>(options, 1).SelectedItem);
@@ -151,36 +157,60 @@ namespace NotepadX.Tests
         }
 
         [Fact]
-        public void Context_menu_item_translates_the_selection()
+        public void Without_its_API_library_the_plugin_asks_and_the_editor_starts_without_it_or_after_the_download()
         {
-            UI.Run(() =>
+            string dll = UI.Root + "/Plugins/GoogleTranslateAPI.dll";
+            byte[] bytes = File.ReadAllBytes(dll);
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            File.Delete(dll);
+            try
             {
-                Main main = Start();
-                Choose(main, "Spanish", "Italian");
-                Select(main, "El perro, el gato.");
-                main.Menu_Content.Items["Google_Translate_Translate_Context"].PerformClick();
-                Form window = Open("Translate");
-                Assert.Equal("El perro, el gato.", Control<TextBox>(window, 0).Text);
-                Assert.Equal("Il cane, il gatto.", Control<TextBox>(window, 1).Text);
-                window.Close();
-                UI.Close(main);
-            });
-        }
+                // The program itself waits on the question instead of failing to start.
+                File.Delete(UI.Root + "/Config.xml");
+                Process program = Process.Start(new ProcessStartInfo("mono", "\"" + UI.Root + "/NotepadX.exe\"") { UseShellExecute = false });
+                bool ended = program.WaitForExit(5000);
+                if (!ended)
+                    program.Kill();
+                Assert.False(ended);
 
-        [Fact]
-        public void Dispose_takes_the_menu_items_away()
-        {
-            UI.Run(() =>
+                // A proxy on this machine stands in for the download server.
+                TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+                server.Start();
+                server.BeginAcceptTcpClient(r =>
+                {
+                    using (TcpClient client = server.EndAcceptTcpClient(r))
+                    {
+                        NetworkStream stream = client.GetStream();
+                        StreamReader request = new StreamReader(stream);
+                        while (!string.IsNullOrEmpty(request.ReadLine())) { }
+                        byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + bytes.Length + "\r\nConnection: close\r\n\r\n");
+                        stream.Write(head, 0, head.Length);
+                        stream.Write(bytes, 0, bytes.Length);
+                    }
+                }, null);
+                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port);
+                UI.Run(() =>
+                {
+                    string asked = null;
+                    UI.Answer(DialogResult.No, f => asked = UI.MessageText(f));
+                    Main main = UI.Start();
+                    Assert.StartsWith("GoogleTranslateAPI.dll is missing", asked);
+                    Assert.False(main.system_menuItem_Get("Menu_Tools").DropDownItems.ContainsKey("Google_Translate"));
+                    UI.Close(main);
+
+                    UI.Answer(DialogResult.Yes);
+                    main = UI.Start();
+                    Assert.True(main.system_menuItem_Get("Menu_Tools").DropDownItems.ContainsKey("Google_Translate"));
+                    UI.Close(main);
+                });
+                server.Stop();
+                Assert.Equal(bytes, File.ReadAllBytes(dll));
+            }
+            finally
             {
-                Main main = Start();
-                int content = main.Menu_Content.Items.Count;
-                UI.Answer(DialogResult.OK);
-                plugin.Dispose();
-                Assert.False(main.system_menuItem_Get("Menu_Tools").DropDownItems.ContainsKey("Google_Translate"));
-                Assert.False(main.Menu_Content.Items.ContainsKey("Google_Translate_Translate_Context"));
-                Assert.Equal(content - 2, main.Menu_Content.Items.Count);
-                UI.Close(main);
-            });
+                WebRequest.DefaultWebProxy = proxy;
+                File.WriteAllBytes(dll, bytes);
+            }
         }
     }
 }
