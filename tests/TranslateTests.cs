@@ -173,22 +173,8 @@ namespace NotepadX.Tests
                     program.Kill();
                 Assert.False(ended);
 
-                // A proxy on this machine stands in for the download server.
-                TcpListener server = new TcpListener(IPAddress.Loopback, 0);
-                server.Start();
-                server.BeginAcceptTcpClient(r =>
-                {
-                    using (TcpClient client = server.EndAcceptTcpClient(r))
-                    {
-                        NetworkStream stream = client.GetStream();
-                        StreamReader request = new StreamReader(stream);
-                        while (!string.IsNullOrEmpty(request.ReadLine())) { }
-                        byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + bytes.Length + "\r\nConnection: close\r\n\r\n");
-                        stream.Write(head, 0, head.Length);
-                        stream.Write(bytes, 0, bytes.Length);
-                    }
-                }, null);
-                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port);
+                // A proxy on this machine stands in for the download server, over HTTPS.
+                TcpListener server = UI.Serve(bytes);
                 UI.Run(() =>
                 {
                     string asked = null;
@@ -209,6 +195,7 @@ namespace NotepadX.Tests
             finally
             {
                 WebRequest.DefaultWebProxy = proxy;
+                ServicePointManager.ServerCertificateValidationCallback = null;
                 File.WriteAllBytes(dll, bytes);
             }
         }

@@ -1,5 +1,9 @@
 using System;
 using System.Collections.Concurrent;
+using System.Net;
+using System.Net.Security;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Notepad_X;
@@ -151,6 +155,50 @@ namespace NotepadX.Tests
             System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
             System.IO.File.WriteAllText(path, text);
             return path;
+        }
+
+        /// <summary>
+        /// Makes a proxy on this machine the way out for web requests and answers the next HTTPS
+        /// request through it with bytes, under a certificate made here that only this process
+        /// trusts (openssl writes it in the older ciphers that Mono reads). Gives the proxy, which
+        /// the caller stops; a plain HTTP request gets no answer.
+        /// </summary>
+        public static System.Net.Sockets.TcpListener Serve(byte[] bytes)
+        {
+            string folder = System.IO.Path.GetDirectoryName(Temp("key.pem", ""));
+            foreach (string args in new string[] {
+                "req -x509 -newkey rsa:2048 -nodes -keyout key.pem -out cert.pem -days 1 -subj /CN=localhost",
+                "pkcs12 -export -inkey key.pem -in cert.pem -out cert.pfx -passout pass: -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1" })
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("openssl", args) { WorkingDirectory = folder, UseShellExecute = false, RedirectStandardError = true }).WaitForExit();
+            X509Certificate2 cert = new X509Certificate2(folder + "/cert.pfx", "");
+            ServicePointManager.ServerCertificateValidationCallback = (s, c, chain, e) => c.GetCertHashString() == cert.GetCertHashString();
+            System.Net.Sockets.TcpListener server = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            server.BeginAcceptTcpClient(r =>
+            {
+                try
+                {
+                    using (System.Net.Sockets.TcpClient client = server.EndAcceptTcpClient(r))
+                    {
+                        // The CONNECT request opens the tunnel; the request inside it comes over TLS.
+                        System.IO.StreamReader connect = new System.IO.StreamReader(client.GetStream());
+                        while (!string.IsNullOrEmpty(connect.ReadLine())) { }
+                        byte[] open = Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection established\r\n\r\n");
+                        client.GetStream().Write(open, 0, open.Length);
+                        SslStream tls = new SslStream(client.GetStream());
+                        tls.AuthenticateAsServer(cert);
+                        System.IO.StreamReader request = new System.IO.StreamReader(tls);
+                        while (!string.IsNullOrEmpty(request.ReadLine())) { }
+                        byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + bytes.Length + "\r\nConnection: close\r\n\r\n");
+                        tls.Write(head, 0, head.Length);
+                        tls.Write(bytes, 0, bytes.Length);
+                        tls.Flush();
+                    }
+                }
+                catch (Exception) { }
+            }, null);
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port);
+            return server;
         }
 
         /// <summary>

@@ -41,7 +41,7 @@ namespace GoogleTranslatePlugin
             {
                 if (MessageBox.Show("GoogleTranslateAPI.dll is missing, Notepad X will try to download it automaticly contiue or you must fix it manually", "", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
-                    Download down = new Download("http://downloads.example/files/GoogleTranslateAPI.dll", Main.System_ROOT + "//Plugins//GoogleTranslateAPI.dll", "autoclose");
+                    Download down = new Download("https://downloads.example/files/GoogleTranslateAPI.dll", Main.System_ROOT + "//Plugins//GoogleTranslateAPI.dll", "autoclose");
                     down.ShowDialog();
                 }
                 else

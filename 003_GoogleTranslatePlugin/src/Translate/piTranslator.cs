@@ -29,6 +29,7 @@ namespace GoogleTranslatePlugin.Translate
         Main main;
 
         Form f_translate;
+        Icon f_icon;
         GroupBox f_g_source;
         TextBox f_source;
         TextBox f_destination;
@@ -44,13 +45,16 @@ namespace GoogleTranslatePlugin.Translate
             }
             int selected = main.get_selectedID();
             string text = selected != -1 ? ((Document)main.Documents[selected]).text_box.ActiveTextAreaControl.SelectionManager.SelectedText : null;
-            if (selected != -1 && text != null)
+            if (selected != -1 && !String.IsNullOrEmpty(text))
             {
                 f_translate = new Form();
                 f_translate.ClientSize = new Size(214, 254);
                 f_translate.MinimizeBox = false;
                 f_translate.MaximizeBox = false;
-                f_translate.Icon = System.Drawing.Icon.FromHandle(new Bitmap(Resources.text_replace).GetHicon());
+                // One icon serves every window: each new one from GetHicon would hold a handle.
+                if (f_icon == null)
+                    f_icon = System.Drawing.Icon.FromHandle(new Bitmap(Resources.text_replace).GetHicon());
+                f_translate.Icon = f_icon;
                 f_translate.Text = "Translate";
 
 
@@ -112,7 +116,14 @@ namespace GoogleTranslatePlugin.Translate
         }
         private void hander_f_b(object sender, EventArgs e)
         {
-            f_destination.Text = Google.API.Translate.Translator.Translate(f_source.Text, source_lng, destination_lng);
+            try
+            {
+                f_destination.Text = Google.API.Translate.Translator.Translate(f_source.Text, source_lng, destination_lng);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Translate", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         private void handler_Options_menuItem(object sender, EventArgs e)
         {
@@ -192,7 +203,7 @@ namespace GoogleTranslatePlugin.Translate
                 Context_menuItem.Name = "Google_Translate_Translate_Context";
                 Context_menuItem.Text = "Translate";
                 Context_menuItem.Click += new EventHandler(handler_menuItem);
-                Translate_menuItem.Image = Resources.text_replace;
+                Context_menuItem.Image = Resources.text_replace;
                 main.Menu_Content.Items.Insert(main.Menu_Content.Items.Count, SpectatormenuItem);
                 main.Menu_Content.Items.Insert(main.Menu_Content.Items.Count, Context_menuItem);
 
