@@ -180,8 +180,37 @@ namespace NotepadX.Tests
                 {
                     foreach (Control c in o.tab_i.Controls["i_group"].Controls)
                         if (c is Button) import = (Button)c;
-                    UI.Pick(pack);
-                    import.PerformClick();
+                    // Without DotNetZip.dll the button first downloads it, over HTTPS; the file
+                    // dialog opens once the Download dialog has closed.
+                    string zip = UI.Root + "/Plugins/DotNetZip.dll";
+                    byte[] bytes = File.ReadAllBytes(zip);
+                    IWebProxy proxy = WebRequest.DefaultWebProxy;
+                    File.Delete(zip);
+                    TcpListener server = UI.Serve(bytes);
+                    try
+                    {
+                        UI.Answer(DialogResult.Yes, question =>
+                        {
+                            Timer wait = new Timer();
+                            wait.Tick += (s, e) =>
+                            {
+                                foreach (Form f in Application.OpenForms)
+                                    if (f is Download) return;
+                                wait.Stop();
+                                UI.Pick(pack);
+                            };
+                            wait.Start();
+                        });
+                        import.PerformClick();
+                        Assert.Equal(bytes, File.ReadAllBytes(zip));
+                    }
+                    finally
+                    {
+                        server.Stop();
+                        WebRequest.DefaultWebProxy = proxy;
+                        ServicePointManager.ServerCertificateValidationCallback = null;
+                        File.WriteAllBytes(zip, bytes);
+                    }
                     // The imported pack is listed as soon as the import ends.
                     foreach (ListViewItem row in UI.Field<ListView>(o, "i_list").Items)
                         row.Selected = row.Text == Pack;

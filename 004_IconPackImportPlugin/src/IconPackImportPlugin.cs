@@ -66,7 +66,7 @@ namespace IconPackImportPlugin
 				if (MessageBox.Show("DotNetZip.dll is missing, Notepad X will try to download it automaticly contiue or you must fix it manually",""
 				,MessageBoxButtons.YesNo) == DialogResult.Yes)
 				{
-					Notepad_X.Download Download1 = new Notepad_X.Download("http://downloads.example/files/DotNetZip.dll"
+					Notepad_X.Download Download1 = new Notepad_X.Download("https://downloads.example/files/DotNetZip.dll"
 					,Application.StartupPath + "//Plugins//DotNetZip.dll","autoclose");
 					Download1.ShowDialog(null);
 				}
