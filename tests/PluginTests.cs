@@ -63,6 +63,18 @@ namespace NotepadX.Tests
                 Assert.Equal("Snippets Sidebar Plugin", box.Items[0]);
                 box.SelectedIndex = 0;
                 Assert.Same(SnippetsPanel(), ((Panel)UI.Field<object>(Plugin("Sidebar Plugin"), "SidebarContainer")).Controls[0]);
+                // A companion is listed and found by its Name, whatever its Text, and
+                // GetControls gives every registered one.
+                object sidebar = Plugin("Sidebar Plugin");
+                UserControl other = new UserControl();
+                other.Name = "Other";
+                UI.Call(sidebar, "AddSidebarPlugin", other);
+                box.SelectedItem = "Other";
+                Assert.Same(other, ((Panel)UI.Field<object>(sidebar, "SidebarContainer")).Controls[0]);
+                Assert.Contains(other, (UserControl[])sidebar.GetType().GetMethod("GetControls").Invoke(sidebar, null));
+                // Removing the shown one empties the panel.
+                UI.Call(sidebar, "RemoveSidebarPlugin", other);
+                Assert.Empty(((Panel)UI.Field<object>(sidebar, "SidebarContainer")).Controls);
                 main.Width = 900;
                 // Mono's SplitContainer may round a distance down by one pixel (725 reads back 724).
                 Assert.InRange(main.Width - ((SplitContainer)main.Panel.Parent.Parent).SplitterDistance, 175, 176);

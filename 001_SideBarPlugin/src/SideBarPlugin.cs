@@ -123,9 +123,10 @@ namespace SideBarPlugin
         void box_SelectedIndexChanged(object sender, EventArgs e)
         {
             SidebarContainer.Controls.Clear();
-            // Looks the control up by the selected text, so each registered control's Name and
-            // Text need to match for the lookup to find it.
-            SidebarContainer.Controls.Add((System.Windows.Forms.UserControl)Controls[PluginsBox.SelectedItem.ToString()]);
+            // Looks the control up by the selected name, the key AddSidebarPlugin stores it under;
+            // removing the shown control leaves nothing selected and the panel empty.
+            if (PluginsBox.SelectedItem != null)
+                SidebarContainer.Controls.Add((System.Windows.Forms.UserControl)Controls[PluginsBox.SelectedItem.ToString()]);
         }
 
         void main_Resize(object sender, EventArgs e)
@@ -144,10 +145,10 @@ namespace SideBarPlugin
         #region Misc Functions
             public void AddSidebarPlugin(UserControl control)
             {
-                // The drop-down lists the control's Name while the table is keyed by its Text; two
-                // controls with the same Text make Hashtable.Add throw.
+                // The drop-down lists the control's Name and the table is keyed by it; two
+                // controls with the same Name make Hashtable.Add throw.
                 PluginsBox.Items.Add(control.Name);
-                Controls.Add(control.Text, control);
+                Controls.Add(control.Name, control);
             }
             public void RemoveSidebarPlugin(UserControl control)
             {
@@ -156,13 +157,13 @@ namespace SideBarPlugin
                 if (PluginsBox.SelectedItem != null && PluginsBox.SelectedItem.ToString() == control.Name)
                     SidebarContainer.Controls.Clear();
                 PluginsBox.Items.Remove(control.Name);
-                Controls.Remove(control.Text);
+                Controls.Remove(control.Name);
             }
-            public GroupBox[] GetControls()
+            public UserControl[] GetControls()
             {
-                GroupBox[] temp = new GroupBox[Controls.Count];
+                UserControl[] temp = new UserControl[Controls.Count];
                 int i = 0;
-                foreach (GroupBox gb in Controls.Values)
+                foreach (UserControl gb in Controls.Values)
                 {
                     temp[i] = gb;
                     i++;
@@ -178,6 +179,7 @@ namespace SideBarPlugin
                 main.Panel.Parent = main;
                 main.Panel.BringToFront();
                 main.Controls.Remove(SidebarSplit);
+                main.Resize -= new EventHandler(main_Resize);
 
                 foreach (Notepad_X.Plugin.AvailablePlugin p in Notepad_X.Plugin.Global.Plugins.AvailablePlugins)
                 {
@@ -186,6 +188,7 @@ namespace SideBarPlugin
                         p.Instance.Dispose();
                     }
                 }
+                SidebarSplit.Dispose();
             }
     }
     public static class Functions
