@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -108,6 +109,30 @@ namespace NotepadX.Tests
                 main.handler_new(null, null);
                 Click(main, "Tabs_Select_0");
                 Assert.Equal(0, main.Panel.SelectedIndex);
+
+                // Yes to saving a changed tab closed from its menu saves that tab, not the
+                // selected one; a cancelled Save dialog keeps it open.
+                main.Documents[main.get_selectedID()].text_box.Document.Insert(0, "first");
+                string target = UI.Temp("closed.txt", "");
+                File.Delete(target);
+                main.Panel.SelectedIndex = 1;
+                UI.Call(main, "handler_PanelMouseDown", main.Panel, new MouseEventArgs(MouseButtons.Right, 1, first.X + 2, first.Y + 2, 0));
+                UI.Answer(DialogResult.Yes, f => UI.Answer(DialogResult.Cancel));
+                UI.Call(main, "Menu_Context_ItemClicked", main.Menu_Context, new ToolStripItemClickedEventArgs(close));
+                close.PerformClick();
+                Assert.Equal(2, main.Panel.TabCount);
+                UI.Answer(DialogResult.Yes, f => UI.Pick(target));
+                UI.Call(main, "Menu_Context_ItemClicked", main.Menu_Context, new ToolStripItemClickedEventArgs(close));
+                close.PerformClick();
+                Assert.Equal("first", File.ReadAllText(target));
+                Assert.Equal("Document 1", main.Panel.TabPages[0].Text);
+
+                // With no tab open the menu does not open.
+                Click(main, "Menu_Tabs_CloseAll");
+                UI.Call(main, "handler_PanelMouseDown", main.Panel, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                CancelEventArgs opening = new CancelEventArgs();
+                UI.Call(main, "Menu_Context_Opening", null, opening);
+                Assert.True(opening.Cancel);
                 UI.Close(main);
             });
         }
@@ -129,24 +154,26 @@ namespace NotepadX.Tests
 
                 string d = UI.Temp("d.txt", "delta");
                 DataObject drop = new DataObject(DataFormats.FileDrop, new string[] { d });
-                UI.Call(main, "handler_textboxDrag", main, new DragEventArgs(drop, 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+                UI.Call(Editor(main).ActiveTextAreaControl.TextArea, "OnDragDrop", new DragEventArgs(drop, 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
                 Assert.Equal("d.txt", main.Panel.SelectedTab.Text);
 
                 Editor(main).Document.Insert(0, "x");
                 Assert.Equal("documentchanged", main.Panel.SelectedTab.ImageKey);
                 Assert.True(Mark(main).R > Mark(main).G);
 
-                main.Panel.SelectedIndex = 0;
+                // The file of a tab in the background changes: that tab is reloaded.
+                main.Panel.SelectedIndex = 1;
                 // One write can raise the watcher more than once, so each question is answered.
                 Timer yes = UI.Answer(DialogResult.Yes, null, true);
                 File.WriteAllText(a, "changed outside");
                 DateTime end = DateTime.Now.AddSeconds(10);
-                while (Editor(main).Text != "changed outside" && DateTime.Now < end)
+                while (main.Documents[0].text_box.Text != "changed outside" && DateTime.Now < end)
                     Application.DoEvents();
                 for (DateTime settle = DateTime.Now.AddSeconds(1); DateTime.Now < settle; )
                     Application.DoEvents();
                 yes.Stop();
-                Assert.Equal("changed outside", Editor(main).Text);
+                Assert.Equal("changed outside", main.Documents[0].text_box.Text);
+                Assert.Equal("beta", Editor(main).Text);
                 UI.Close(main);
             });
         }
@@ -168,6 +195,15 @@ namespace NotepadX.Tests
                 Assert.Equal("saved text", File.ReadAllText(target));
                 Assert.Equal("new.txt - Notepad X v2", main.Text);
                 Assert.Equal("documentok", main.Panel.SelectedTab.ImageKey);
+
+                // A write that is refused, here onto a folder, shows why and keeps the document.
+                Editor(main).Document.Insert(0, "x");
+                string said = null;
+                UI.Answer(DialogResult.OK, f => said = UI.MessageText(f));
+                UI.Call(main, "system_savefile", Path.GetTempPath(), main.get_selectedID());
+                Assert.NotNull(said);
+                Assert.Equal("documentchanged", main.Panel.SelectedTab.ImageKey);
+                Editor(main).Document.Remove(0, 1);
 
                 UI.Pick(locked, true);
                 Click(main, "Menu_File_SaveAs");
@@ -235,6 +271,12 @@ namespace NotepadX.Tests
                 UI.Answer(DialogResult.OK, f => said = UI.MessageText(f));
                 UI.Call(main, "handler_FindEnterPressed", null, new KeyEventArgs(Keys.Enter));
                 Assert.Equal("Not Found", said);
+                // A pattern that does not parse is reported, in find and in replace.
+                UI.Field<ToolStripTextBox>(main, "Find_Text").Text = "(";
+                said = null;
+                UI.Answer(DialogResult.OK, f => said = UI.MessageText(f));
+                UI.Call(main, "handler_FindEnterPressed", null, new KeyEventArgs(Keys.Enter));
+                Assert.NotNull(said);
 
                 Click(main, "Menu_Edit_Replace");
                 Assert.Equal(100, UI.Field<ToolStripTextBox>(main, "Find_Replace").TextBox.Width);
@@ -249,6 +291,11 @@ namespace NotepadX.Tests
                 UI.Call(main, "handler_FindEnterPressed", null, new KeyEventArgs(Keys.Enter));
                 UI.Call(main, "handler_FindEnterPressed", null, new KeyEventArgs(Keys.Enter));
                 Assert.Equal("omega one\nbeta omega two\nalpha three", editor.Text);
+                UI.Field<ToolStripTextBox>(main, "Find_Text").Text = "[";
+                said = null;
+                UI.Answer(DialogResult.OK, f => said = UI.MessageText(f));
+                UI.Call(main, "handler_FindEnterPressed", null, new KeyEventArgs(Keys.Enter));
+                Assert.NotNull(said);
 
                 Click(main, "Menu_Edit_GoTo");
                 ToolStripTextBox line = UI.Field<ToolStripTextBox>(main, "GoTo_Value");

@@ -150,6 +150,10 @@ namespace NotepadX.Tests
                 Assert.Equal(1, main.Panel.TabCount);
                 strip.Items[1].PerformClick();
                 Assert.Equal("<b></b>", Selected(main).text_box.Document.TextContent);
+                // With nothing selected the tag goes in at the caret.
+                Selected(main).text_box.ActiveTextAreaControl.Caret.Position = Selected(main).text_box.Document.OffsetToPosition(3);
+                strip.Items[1].PerformClick();
+                Assert.Equal("<b><b></b></b>", Selected(main).text_box.Document.TextContent);
                 Clipboard.SetText("pasted");
                 strip.Items[5].PerformClick();
                 Assert.Contains("pasted", Selected(main).text_box.Document.TextContent);

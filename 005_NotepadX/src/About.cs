@@ -62,7 +62,9 @@ namespace Notepad_X
 
             if (main.IconsCollection.Images.ContainsKey("about"))
             {
-                this.Icon = Icon.FromHandle(new Bitmap(main.IconsCollection.Images["about"]).GetHicon());
+                Bitmap icon = new Bitmap(main.IconsCollection.Images["about"]);
+                this.Icon = Icon.FromHandle(icon.GetHicon());
+                icon.Dispose();
             }
             else
             {
@@ -98,6 +100,8 @@ namespace Notepad_X
 
             g.DrawString(text, f, gradientBrush, point1);
 
+            f.Dispose();
+            gradientBrush.Dispose();
             g.Dispose();
 
             currentGradientShift += gradiantStep;

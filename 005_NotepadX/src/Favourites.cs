@@ -161,7 +161,7 @@ namespace Notepad_X
 
         private void Favourites_Load(object sender, EventArgs e)
         {
-            if (main.IconsCollection.Images.ContainsKey("favourites")) { Icon = Icon.FromHandle(new Bitmap(main.IconsCollection.Images["favourites"]).GetHicon()); }
+            if (main.IconsCollection.Images.ContainsKey("favourites")) { Bitmap icon = new Bitmap(main.IconsCollection.Images["favourites"]); Icon = Icon.FromHandle(icon.GetHicon()); icon.Dispose(); }
             Text = Main.app_language[Strings.Favourites];
             co_apply.Text = Main.app_language[Strings.Apply];
             co_cancel.Text = Main.app_language[Strings.Cancel];

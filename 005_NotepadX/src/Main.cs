@@ -377,7 +377,7 @@ namespace Notepad_X
 
             Documents[id] = new Document(id);
             Documents[id].text_box.Document.DocumentChanged += handler_textboxChanged;
-            Documents[id].text_box.ActiveTextAreaControl.TextArea.DragDrop += handler_textboxDrop;
+            Documents[id].text_box.ActiveTextAreaControl.TextArea.DragDrop += handler_textboxDrag;
             Documents[id].text_box.ActiveTextAreaControl.Caret.PositionChanged += handler_updateStatusBar;
 
             Documents[id].text_box.ShowLineNumbers = app_settings.line_numbers;
@@ -404,12 +404,13 @@ namespace Notepad_X
                 return;
             if (Documents[id].watcher != null) {
                 Documents[id].watcher.Changed -= handler_filewatcher_changed;
+                Documents[id].watcher.Dispose();
                 Documents[id].watcher = null;
             }
             bool readonly_ = false;
-            // Only attributes exactly equal to ReadOnly are cleared and restored; ReadOnly
-            // combined with another flag such as Archive does not match.
-            if (File.Exists(path) && File.GetAttributes(path) == FileAttributes.ReadOnly) {
+            // A read-only file, whatever other flags such as Archive it has, is cleared and
+            // restored as read-only.
+            if (File.Exists(path) && (File.GetAttributes(path) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly) {
                 File.SetAttributes(path, FileAttributes.Normal);
                 readonly_ = true;
             }
@@ -426,6 +427,9 @@ namespace Notepad_X
             catch (IOException generatedExceptionName) {
                 MessageBox.Show(generatedExceptionName.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
+            catch (UnauthorizedAccessException generatedExceptionName) {
+                MessageBox.Show(generatedExceptionName.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
             // The read-only attribute is restored whether or not the write succeeded.
             if (readonly_) {
                 File.SetAttributes(path, FileAttributes.ReadOnly);
@@ -434,9 +438,8 @@ namespace Notepad_X
         /// <summary>
         /// A document without a path goes through the Save dialog; cancelling leaves it unsaved.
         /// </summary>
-        private void system_save()
+        private void system_save(int id)
         {
-            int id = get_selectedID();
             if (id == -1)
                 return;
             if (Documents[id].path == null) {
@@ -475,7 +478,7 @@ namespace Notepad_X
             catch { }
             if (id != -1) {
                 if (Documents[id].get_saved() && Documents[id].path != null) {
-                    fileSaveDialog.InitialDirectory = Path.GetFullPath(Documents[id].path);
+                    fileSaveDialog.InitialDirectory = Path.GetDirectoryName(Path.GetFullPath(Documents[id].path));
                 }
             }
 
@@ -484,9 +487,10 @@ namespace Notepad_X
             return null;
         }
         /// <summary>
-        /// Returns false only when the user picks Cancel; Main_FormClosing relies on that to abort
-        /// shutdown. Freed slots become null so app_getdocument can reuse them, and the Close event
-        /// is raised for every outcome but Cancel.
+        /// Returns false only when the user picks Cancel, or Yes and the save does not happen;
+        /// Main_FormClosing relies on that to abort shutdown. Freed slots become null so
+        /// app_getdocument can reuse them, and the Close event is raised for every outcome but
+        /// those.
         /// </summary>
         private bool system_close()
         {
@@ -504,11 +508,17 @@ namespace Notepad_X
             if (!Documents[id].get_saved()) {
                 DialogResult result = MessageBox.Show("Do you want to save before closing", Documents[id].tab_page.Text, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (result == DialogResult.Yes) {
-                    system_save();
-                    if (Documents[id].watcher != null)
-                        Documents[id].watcher.Changed -= handler_filewatcher_changed;
-                    Documents[id].clear();
-                    Documents[id] = null;
+                    // Saves the document being closed, the right-clicked one too; when the Save
+                    // dialog is cancelled or the write fails it stays open, as with Cancel.
+                    system_save(id);
+                    if (!Documents[id].get_saved()) {
+                        cancel = false;
+                    } else {
+                        if (Documents[id].watcher != null)
+                            Documents[id].watcher.Changed -= handler_filewatcher_changed;
+                        Documents[id].clear();
+                        Documents[id] = null;
+                    }
                 } else if (result == DialogResult.No) {
                     if (Documents[id].watcher != null)
                         Documents[id].watcher.Changed -= handler_filewatcher_changed;
@@ -600,6 +610,7 @@ namespace Notepad_X
             if (Documents[id].saved && Documents[id].path != null) {
                 if (Documents[id].watcher != null) {
                     Documents[id].watcher.Changed -= handler_filewatcher_changed;
+                    Documents[id].watcher.Dispose();
                     Documents[id].watcher = null;
                 }
             }
@@ -686,8 +697,16 @@ namespace Notepad_X
                 return false;
             
             if (searchUp) {
-                if (reg == null)
-                    reg = new Regex(Find_Text.Text, RegexOptions.IgnoreCase);
+                if (reg == null) {
+                    // The text is a pattern; one that does not parse, e.g. "(", is reported.
+                    try {
+                        reg = new Regex(Find_Text.Text, RegexOptions.IgnoreCase);
+                    }
+                    catch (ArgumentException ex) {
+                        trace(ex.Message);
+                        return false;
+                    }
+                }
 
                 Match match = null;
 
@@ -750,8 +769,15 @@ namespace Notepad_X
             int id = get_selectedID();
             if (id == -1)
                 return;
-            if (reg == null)
-                reg = new Regex(Find_Text.Text, RegexOptions.IgnoreCase);
+            if (reg == null) {
+                try {
+                    reg = new Regex(Find_Text.Text, RegexOptions.IgnoreCase);
+                }
+                catch (ArgumentException ex) {
+                    trace(ex.Message);
+                    return;
+                }
+            }
             string replace = Find_Replace.Text;
 
             system_find(reg, searchUp);
@@ -790,17 +816,21 @@ namespace Notepad_X
             }
         }
         /// <summary>
-        /// Acts on the selected document. Answering No sets watcherChanged, so later changes raise
-        /// no prompt for that document. Yes detaches the old watcher, reloads, marks the document
-        /// saved and attaches a fresh watcher; the flag is true only while that runs.
+        /// Acts on the document the watcher belongs to. Answering No sets watcherChanged, so later
+        /// changes raise no prompt for that document. Yes detaches the old watcher, reloads, marks
+        /// the document saved and attaches a fresh watcher; the flag is true only while that runs.
         /// </summary>
-        private void system_filewatcher_reload()
+        private void system_filewatcher_reload(object watcher)
         {
-            int id = get_selectedID();
+            int id = -1;
+            for (int i = 0; i < Documents.Count; i++) {
+                if (Documents[i] != null && Documents[i].watcher == watcher)
+                    id = i;
+            }
             if (id == -1)
                 return;
             if (!Documents[id].watcherChanged) {
-                DialogResult result = MessageBox.Show("Document has changed, do you want to reload ?", Panel.SelectedTab.Text, MessageBoxButtons.YesNo);
+                DialogResult result = MessageBox.Show("Document has changed, do you want to reload ?", Documents[id].tab_page.Text, MessageBoxButtons.YesNo);
                 if (result == DialogResult.Yes) {
                     Documents[id].watcher.Changed -= handler_filewatcher_changed;
                     Documents[id].watcherChanged = true;
@@ -898,7 +928,7 @@ namespace Notepad_X
         }
         public void handler_save(object sender, EventArgs e)
         {
-            system_save();
+            system_save(get_selectedID());
         }
         public void handler_saveAs(object sender, EventArgs e)
         {
@@ -1212,7 +1242,7 @@ namespace Notepad_X
             ToolStripItem MenuItem = ((ToolStripItem)sender);
             string[] text = MenuItem.Tag.ToString().Split('|');
             TextEditorControlBase te = Documents[id].text_box;
-            int now = te.ActiveTextAreaControl.SelectionManager.HasSomethingSelected == false ? 0 : te.ActiveTextAreaControl.SelectionManager.SelectionCollection[0].EndOffset;
+            int now = te.ActiveTextAreaControl.SelectionManager.HasSomethingSelected == false ? te.ActiveTextAreaControl.Caret.Offset : te.ActiveTextAreaControl.SelectionManager.SelectionCollection[0].EndOffset;
             if (text.Length == 1) {
                 string selectedtext = te.ActiveTextAreaControl.SelectionManager.SelectedText;
                 te.Document.Remove((now - selectedtext.Length), selectedtext.Length);
@@ -1230,9 +1260,9 @@ namespace Notepad_X
         /// </summary>
         private void handler_filewatcher_changed(object sender, EventArgs e)
         {
-            this.Invoke(handler_Ifilewatcher_changed);
+            this.Invoke(handler_Ifilewatcher_changed, sender);
         }
-        public delegate void LoadFileDelegate();
+        public delegate void LoadFileDelegate(object watcher);
         private void handler_recentClear(object sender, EventArgs e)
         {
             app_settings.recent_clear();
@@ -1362,6 +1392,14 @@ namespace Notepad_X
         /// </summary>
         private void Menu_Context_Opening(object sender, CancelEventArgs e)
         {
+            // Opened from the keyboard, or after the right-clicked tab closed, the menu acts on
+            // the selected tab; with no tab open it does not open.
+            if (selectedTabIndex < 0 || selectedTabIndex >= Panel.TabCount)
+                selectedTabIndex = Panel.SelectedIndex;
+            if (selectedTabIndex == -1) {
+                e.Cancel = true;
+                return;
+            }
             Menu_Context_SelectedDocument.Text = Panel.TabPages[selectedTabIndex].Text;
         }
 

@@ -29,6 +29,19 @@ namespace Notepad_X.Classes
             {
                 return false;
             }
+            // A malformed address, or one that is not HTTP, is not available either.
+            catch (System.UriFormatException)
+            {
+                return false;
+            }
+            catch (System.NotSupportedException)
+            {
+                return false;
+            }
+            catch (System.InvalidCastException)
+            {
+                return false;
+            }
         }
     }
 }

@@ -79,12 +79,12 @@ namespace Notepad_X.Classes
                     {
                         path += "/";
                     }
-                    // Any "{folder}" marker means the ImageFolder element; for "{folder}a.png" the
-                    // path becomes the toolbar folder + ImageFolder + "\a.png". Only the lowercase
-                    // marker is removed, and without an ImageFolder element that part is empty.
+                    // Any "{folder}" marker, in any case, means the ImageFolder element; for
+                    // "{folder}a.png" the path becomes the toolbar folder + ImageFolder + "/a.png".
+                    // Without an ImageFolder element that part is empty.
                     if (code.ToLower().Contains("{folder}"))
                     {
-                        item.Image = System.Drawing.Image.FromFile(path + ImageFolder + "/" + code.Replace("{folder}",""));
+                        item.Image = System.Drawing.Image.FromFile(path + ImageFolder + "/" + System.Text.RegularExpressions.Regex.Replace(code, "\\{folder}", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase));
                     }
                     else
                     {
@@ -160,12 +160,19 @@ namespace Notepad_X.Classes
         }
 
         /// <summary>
-        /// Removes the strip from the main window; nToolbar is null afterward, so Create on this
-        /// instance would then fail.
+        /// Removes the strip from the main window and disposes it with its items' images, which
+        /// frees the image files; nToolbar is null afterward, so Create on this instance would
+        /// then fail.
         /// </summary>
         public void Delete()
         {
             main.Controls.Remove(nToolbar);
+            foreach (ToolStripItem item in nToolbar.Items)
+            {
+                if (item.Image != null)
+                    item.Image.Dispose();
+            }
+            nToolbar.Dispose();
             nToolbar = null;
         }
 

@@ -161,6 +161,11 @@ namespace Notepad_X.Components
                 strFormat.Alignment = StringAlignment.Center;
                 strFormat.LineAlignment = StringAlignment.Center;
                 g.DrawString(this.Text, this.Font, sfb, strRect, strFormat);
+                p.Dispose();
+                b.Dispose();
+                sb.Dispose();
+                sfb.Dispose();
+                strFormat.Dispose();
             }
             else
             {
@@ -170,6 +175,8 @@ namespace Notepad_X.Components
                 strFormat.Alignment = StringAlignment.Center;
                 strFormat.LineAlignment = StringAlignment.Center;
                 g.DrawString(this.Text, this.Font, sfb, strRect, strFormat);
+                sfb.Dispose();
+                strFormat.Dispose();
             }
 
 
@@ -195,6 +202,11 @@ namespace Notepad_X.Components
                 strFormat.Alignment = StringAlignment.Center;
                 strFormat.LineAlignment = StringAlignment.Center;
                 g.DrawString(this.Text, this.Font, sfb, strRect, strFormat);
+                p.Dispose();
+                b.Dispose();
+                sb.Dispose();
+                sfb.Dispose();
+                strFormat.Dispose();
 
                 // Clearing the flag here means hover drawing lasts for one paint only; any later
                 // repaint while the pointer is still over the button draws it unhighlighted.

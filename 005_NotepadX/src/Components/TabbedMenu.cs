@@ -10,9 +10,7 @@ namespace Notepad_X.Components
 
         public TabbedMenu()
         {
-            // The collection is a local here and is not assigned to Tabs, so Tabs stays null after
-            // construction.
-            TabsCollection _TabsCollection = new TabsCollection(TabsCount);
+            Tabs = new TabsCollection(TabsCount);
         }
 
         public class TabsCollection
