@@ -116,7 +116,7 @@ namespace NotepadX.Tests
             UI.Run(() => With(false, main =>
             {
                 ((ComboBox)UI.Field<object>(Plugin("Sidebar Plugin"), "PluginsBox")).SelectedIndex = 0;
-                Drop("kept\nsnippet");
+                Drop("kept\nsnippet ]]> end");
                 // Runs after Main_FormClosing has closed the plug-ins, before the form is disposed.
                 main.FormClosed += (s, e) =>
                 {
@@ -130,7 +130,7 @@ namespace NotepadX.Tests
             Assert.Equal(0, Global.Plugins.AvailablePlugins.Count);
             // The panel is never shown now: the list still comes from Snippets.xml, and the exit
             // saves it again for the start after.
-            UI.Run(() => With(true, main => Assert.Equal("kept\nsnippet", SnippetList().Items[0].SubItems[1].Text)));
+            UI.Run(() => With(true, main => Assert.Equal("kept\nsnippet ]]> end", SnippetList().Items[0].SubItems[1].Text)));
             UI.Run(() => With(true, main => Assert.Single(SnippetList().Items)));
         }
 

@@ -107,21 +107,31 @@ namespace SnippetsSidebarPlugin
 		{
 			// Rewrites the whole file from the list, in list order.
 			XmlTextWriter doc = new XmlTextWriter(SnippetsPath, System.Text.Encoding.UTF8);
-			doc.Formatting = Formatting.Indented; // Indented - LF + TAB, None - only LF
-			doc.WriteStartElement("NotepadX");
-			doc.WriteStartElement("Snippets");
-			
-			foreach (ListViewItem item in SnippetList.Items)
+			try
 			{
-				doc.WriteStartElement("Snippet");
-				// CDATA keeps the text as written, and loading reads it back through InnerText.
-				doc.WriteCData(item.SubItems[1].Text);
-				doc.WriteEndElement(); // end Snippet
+				doc.Formatting = Formatting.Indented; // Indented - LF + TAB, None - only LF
+				doc.WriteStartElement("NotepadX");
+				doc.WriteStartElement("Snippets");
+				
+				foreach (ListViewItem item in SnippetList.Items)
+				{
+					doc.WriteStartElement("Snippet");
+					// CDATA keeps the text as written, and loading reads it back through InnerText.
+					// One section cannot hold "]]>", so the text is cut after each "]]" and the
+					// sections, written one after another, join again on loading.
+					string[] parts = item.SubItems[1].Text.Split(new string[] { "]]>" }, StringSplitOptions.None);
+					for (int i = 0; i < parts.Length; i++)
+						doc.WriteCData((i > 0 ? ">" : "") + parts[i] + (i < parts.Length - 1 ? "]]" : ""));
+					doc.WriteEndElement(); // end Snippet
+				}
+				
+				doc.WriteEndElement(); // end Snippets
+				doc.WriteEndElement(); // end NotepadX
 			}
-			
-			doc.WriteEndElement(); // end Snippets
-			doc.WriteEndElement(); // end NotepadX
-			doc.Close();
+			finally
+			{
+				doc.Close();
+			}
 		}
 		
 		/// <summary>
