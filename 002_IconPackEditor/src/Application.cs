@@ -39,9 +39,13 @@ namespace IconPackEditor
 
         private void List_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (List.SelectedItems.Count < 0)
+            if (List.SelectedItems.Count == 0)
             {
                 editGroup.Enabled = false;
+            }
+            else
+            {
+                editGroup.Enabled = true;
             }
 
         }
@@ -128,16 +132,19 @@ namespace IconPackEditor
             if (F.ShowDialog() == DialogResult.OK)
             {
                 string iconname = List.SelectedItems[0].Text;
+                // The image is read through memory, so its file is not held open while the image
+                // lives: a replaced or cleared image keeps no file locked.
+                Image image = Image.FromStream(new MemoryStream(File.ReadAllBytes(F.FileName)));
                 // A key that already has an image is overwritten in place, so the key is never
                 // added twice.
                 if (imageCollection.Images.ContainsKey(iconname))
                 {
                     int index = imageCollection.Images.IndexOfKey(iconname);
-                    imageCollection.Images[index] = Image.FromFile(F.FileName);
+                    imageCollection.Images[index] = image;
                 }
                 else
                 {
-                    imageCollection.Images.Add(iconname, Image.FromFile(F.FileName));
+                    imageCollection.Images.Add(iconname, image);
                 }
                 List.SelectedItems[0].ImageKey=iconname;
                 // Column 1 holds the display name and column 2 the full source path. SaveAs copies
@@ -215,53 +222,58 @@ namespace IconPackEditor
                 Directory.CreateDirectory(path);
             }
             XmlTextWriter W = new XmlTextWriter(path + ".xml", Encoding.UTF8);
-
-            W.Formatting = Formatting.Indented;
-            W.WriteStartElement("NotepadX");
-            W.WriteStartElement("Information");
-            W.WriteStartElement("Name");
-            W.WriteString(info_Name.Text);
-            W.WriteEndElement();
-            W.WriteStartElement("Author");
-            W.WriteString(info_Author.Text);
-            W.WriteEndElement();
-            W.WriteStartElement("Version");
-             W.WriteString(info_Version.Text);
-            W.WriteEndElement();
-            W.WriteStartElement("Description");
-            W.WriteString(info_Description.Text);
-            W.WriteEndElement();
-            W.WriteStartElement("Link");
-            W.WriteString(info_Link.Text);
-            W.WriteEndElement();
-            W.WriteStartElement("ImageFolder");
-            W.WriteString(info_Name.Text);
-            W.WriteEndElement();
-            W.WriteEndElement();
-
-            string fileName;
-            foreach (ListViewItem item in List.Items)
+            try
             {
-                // Rows without an image get no Icon element.
-                if (!string.IsNullOrEmpty(item.SubItems[2].Text))
+                W.Formatting = Formatting.Indented;
+                W.WriteStartElement("NotepadX");
+                W.WriteStartElement("Information");
+                W.WriteStartElement("Name");
+                W.WriteString(info_Name.Text);
+                W.WriteEndElement();
+                W.WriteStartElement("Author");
+                W.WriteString(info_Author.Text);
+                W.WriteEndElement();
+                W.WriteStartElement("Version");
+                 W.WriteString(info_Version.Text);
+                W.WriteEndElement();
+                W.WriteStartElement("Description");
+                W.WriteString(info_Description.Text);
+                W.WriteEndElement();
+                W.WriteStartElement("Link");
+                W.WriteString(info_Link.Text);
+                W.WriteEndElement();
+                W.WriteStartElement("ImageFolder");
+                W.WriteString(info_Name.Text);
+                W.WriteEndElement();
+                W.WriteEndElement();
+
+                string fileName;
+                foreach (ListViewItem item in List.Items)
                 {
-                    // The XML stores only the file name, relative to the image folder.
-                    fileName = Path.GetFileName(item.SubItems[2].Text);
-                    // The copy is skipped when the image already sits in the target folder, as
-                    // after reopening this pack, because copying a file onto itself would fail.
-                    if (item.SubItems[2].Text != path + "/" + fileName)
+                    // Rows without an image get no Icon element.
+                    if (!string.IsNullOrEmpty(item.SubItems[2].Text))
                     {
-                        File.Copy(item.SubItems[2].Text, path + "/" + fileName, true);
+                        // The XML stores only the file name, relative to the image folder.
+                        fileName = Path.GetFileName(item.SubItems[2].Text);
+                        // The copy is skipped when the image already sits in the target folder, as
+                        // after reopening this pack, because copying a file onto itself would fail.
+                        if (item.SubItems[2].Text != path + "/" + fileName)
+                        {
+                            File.Copy(item.SubItems[2].Text, path + "/" + fileName, true);
+                        }
+                        W.WriteStartElement("Icon");
+                        W.WriteAttributeString("Key", item.Text);
+                        W.WriteAttributeString("File", fileName);
+                        W.WriteEndElement();
                     }
-                    W.WriteStartElement("Icon");
-                    W.WriteAttributeString("Key", item.Text);
-                    W.WriteAttributeString("File", fileName);
-                    W.WriteEndElement();
                 }
+                W.WriteEndElement();
+                W.Flush();
             }
-            W.WriteEndElement();
-            W.Flush();
-            W.Close();
+            finally
+            {
+                W.Close();
+            }
             // Recorded so that a later Save under the same name does not prompt.
             FileName = path + ".xml";
         }
@@ -353,7 +365,7 @@ namespace IconPackEditor
                     {
                         if (!imageCollection.Images.ContainsKey(iconKey))
                         {
-                            imageCollection.Images.Add(iconKey, Image.FromFile(iconsPath + iconName));
+                            imageCollection.Images.Add(iconKey, Image.FromStream(new MemoryStream(File.ReadAllBytes(iconsPath + iconName))));
                             List.Items[iconKey].ImageKey = iconKey;
                             List.Items[iconKey].SubItems[1].Text = System.IO.Path.GetFileNameWithoutExtension(iconsPath + iconName);
                             List.Items[iconKey].SubItems[2].Text = iconsPath + iconName;
