@@ -511,14 +511,12 @@ namespace Notepad_X
                     // Saves the document being closed, the right-clicked one too; when the Save
                     // dialog is cancelled or the write fails it stays open, as with Cancel.
                     system_save(id);
-                    if (!Documents[id].get_saved()) {
-                        cancel = false;
-                    } else {
-                        if (Documents[id].watcher != null)
-                            Documents[id].watcher.Changed -= handler_filewatcher_changed;
-                        Documents[id].clear();
-                        Documents[id] = null;
-                    }
+                    if (!Documents[id].get_saved())
+                        return false;
+                    if (Documents[id].watcher != null)
+                        Documents[id].watcher.Changed -= handler_filewatcher_changed;
+                    Documents[id].clear();
+                    Documents[id] = null;
                 } else if (result == DialogResult.No) {
                     if (Documents[id].watcher != null)
                         Documents[id].watcher.Changed -= handler_filewatcher_changed;
